@@ -1,0 +1,10 @@
+namespace Net2WebAttendance.DAOs
+{
+    public class QueryGetAllOperatorIds
+    {
+        //
+        // Properties
+        //
+        public int? UserID { get; set; }
+    }
+}

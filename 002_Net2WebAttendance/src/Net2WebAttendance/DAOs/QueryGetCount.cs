@@ -1,0 +1,11 @@
+namespace Net2WebAttendance.DAOs
+{
+    public class QueryGetCount
+    {
+        //
+        // Properties
+        //
+
+        public int? Cnt { get; set; }
+    }
+}

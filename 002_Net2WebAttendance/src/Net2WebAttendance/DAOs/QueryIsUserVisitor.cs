@@ -1,0 +1,10 @@
+namespace Net2WebAttendance.DAOs
+{
+    public class QueryIsUserVisitor
+    {
+        //
+        // Properties
+        //
+        public string VisitorTag { get; set; }
+    }
+}

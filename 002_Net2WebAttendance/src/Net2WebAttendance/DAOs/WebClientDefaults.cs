@@ -1,0 +1,6 @@
+namespace Net2WebAttendance.DAOs
+{
+    internal class WebClientDefaults
+    {
+    }
+}
