@@ -41,7 +41,7 @@ namespace AlarmControl
 
         private bool _alarmArmed;
 
-        private static readonly ILog _logger = LogManager.GetLogger(StringTable.Resource130);
+        private static readonly ILog _logger = LogManager.GetLogger(StringTable.Resource130());
 
         /// <summary>
         /// Card events older than this window are dropped as expired, for example an event at
@@ -81,10 +81,10 @@ namespace AlarmControl
             _ToggleIOEventTimeout = DateTime.MinValue;
             _cardEvents = new List<ClockEventMessage>();
             _doors = doors;
-            _logger.InfoFormat(StringTable.Resource94, this.AcuSerial);
-            _logger.InfoFormat(StringTable.Resource95, this.AlarmOnDelay);
-            _logger.InfoFormat(StringTable.Resource96, alarmACU.AlarmOnDelay);
-            _logger.InfoFormat(StringTable.Resource97, this.BuildingName);
+            _logger.InfoFormat(StringTable.Resource94(), this.AcuSerial);
+            _logger.InfoFormat(StringTable.Resource95(), this.AlarmOnDelay);
+            _logger.InfoFormat(StringTable.Resource96(), alarmACU.AlarmOnDelay);
+            _logger.InfoFormat(StringTable.Resource97(), this.BuildingName);
         }
 
         public bool IsArmed
@@ -111,9 +111,9 @@ namespace AlarmControl
                 }
                 catch (Exception ex)
                 {
-                    string msg = StringTable.Resource98 + ex.Message;
+                    string msg = StringTable.Resource98() + ex.Message;
                     _logger.Error(msg);
-                    ErrorReporter.A(60, StringTable.Resource99, msg);
+                    ErrorReporter.A(60, StringTable.Resource99(), msg);
                 }
             }
         }
@@ -134,13 +134,13 @@ namespace AlarmControl
             }
             catch (Exception ex)
             {
-                var msg = string.Format(StringTable.Resource100, ex.Message);
+                var msg = string.Format(StringTable.Resource100(), ex.Message);
                 almACUInfo = new AlmACUInfo(this.AcuSerial);
                 almACUInfo.IsAccessible = false;
                 almACUInfo.IsAlarmOn = false;
                 almACUInfo.PulseDuration = 1;
                 _logger.Error(msg);
-                ErrorReporter.A(60, StringTable.Resource101, msg);
+                ErrorReporter.A(60, StringTable.Resource101(), msg);
             }
 
             IsAlarmActive = almACUInfo.IsAlarmOn;
@@ -152,10 +152,10 @@ namespace AlarmControl
             // logged as closed if configured.
             if (!IsArmed && (_alarmState == AlarmState.Arming || _alarmState == AlarmState.Disarming))
             {
-                _logger.DebugFormat(StringTable.Resource102, this.BuildingName, this.AcuSerial);
+                _logger.DebugFormat(StringTable.Resource102(), this.BuildingName, this.AcuSerial);
                 if (_alarmACU.AddAlarmDisarmedEvent)
                 {
-                    _logger.Debug(string.Format(StringTable.Resource103, _alarmACU.ACUSerial));
+                    _logger.Debug(string.Format(StringTable.Resource103(), _alarmACU.ACUSerial));
                     _attendanceService.LogSessionClosed(_alarmACU.ACUSerial);
                 }
                 _alarmState = AlarmState.Idle;
@@ -166,7 +166,7 @@ namespace AlarmControl
             // so it returns to Idle without waiting for the timeout.
             if (IsArmed && _alarmState == AlarmState.Active && _cardEvents.Count == 0)
             {
-                _logger.DebugFormat(StringTable.Resource104, this.BuildingName, this.AcuSerial);
+                _logger.DebugFormat(StringTable.Resource104(), this.BuildingName, this.AcuSerial);
                 _alarmState = AlarmState.Idle;
                 return;
             }
@@ -175,9 +175,9 @@ namespace AlarmControl
             // reported and the state is reset so a new attempt can start.
             if (_alarmState == AlarmState.Disarming && DateTime.Now >= _ToggleIOEventTimeout)
             {
-                var msg = string.Format(StringTable.Resource105, this.BuildingName, this.ToggleIOMacAddress, this.ToggleIONumber, this.AcuSerial);
+                var msg = string.Format(StringTable.Resource105(), this.BuildingName, this.ToggleIOMacAddress, this.ToggleIONumber, this.AcuSerial);
                 _logger.Error(msg);
-                ErrorReporter.A(60, StringTable.Resource106, msg);
+                ErrorReporter.A(60, StringTable.Resource106(), msg);
 
                 _alarmState = AlarmState.Idle;
                 return;
@@ -185,9 +185,9 @@ namespace AlarmControl
 
             if (_alarmState == AlarmState.Active && DateTime.Now >= _ToggleIOEventTimeout)
             {
-                var msg = string.Format(StringTable.Resource107, this.BuildingName, this.ToggleIOMacAddress, this.ToggleIONumber, this.AcuSerial);
+                var msg = string.Format(StringTable.Resource107(), this.BuildingName, this.ToggleIOMacAddress, this.ToggleIONumber, this.AcuSerial);
                 _logger.Error(msg);
-                ErrorReporter.A(60, StringTable.Resource106, msg);
+                ErrorReporter.A(60, StringTable.Resource106(), msg);
 
                 _alarmState = AlarmState.Idle;
             }
@@ -207,12 +207,12 @@ namespace AlarmControl
                     // The alarm is already off, so a pulse here would switch it back on.
                     if (!_attendanceService.GetAlarmAcuInfo(this.AcuSerial).IsAlarmOn)
                     {
-                        _logger.WarnFormat(StringTable.Resource108, this.BuildingName, this.AcuSerial);
+                        _logger.WarnFormat(StringTable.Resource108(), this.BuildingName, this.AcuSerial);
                         _alarmState = AlarmState.Idle;
                         return;
                     }
 
-                    _logger.DebugFormat(StringTable.Resource109, this.ToggleIOMacAddress, this.ToggleIONumber, 1000, this.BuildingName, this.AcuSerial);
+                    _logger.DebugFormat(StringTable.Resource109(), this.ToggleIOMacAddress, this.ToggleIONumber, 1000, this.BuildingName, this.AcuSerial);
                     _attendanceService.PulseOutput(this.ToggleIOMacAddress, this.ToggleIONumber, 1000);
 
                     _alarmState = AlarmState.Active;
@@ -224,12 +224,12 @@ namespace AlarmControl
                     // The alarm is already on, so a pulse here would switch it off.
                     if (_attendanceService.GetAlarmAcuInfo(this.AcuSerial).IsAlarmOn)
                     {
-                        _logger.WarnFormat(StringTable.Resource110, this.BuildingName, this.AcuSerial);
+                        _logger.WarnFormat(StringTable.Resource110(), this.BuildingName, this.AcuSerial);
                         _alarmState = AlarmState.Idle;
                         return;
                     }
 
-                    _logger.DebugFormat(StringTable.Resource111, this.ToggleIOMacAddress, this.ToggleIONumber, 1000, this.BuildingName, this.AcuSerial);
+                    _logger.DebugFormat(StringTable.Resource111(), this.ToggleIOMacAddress, this.ToggleIONumber, 1000, this.BuildingName, this.AcuSerial);
                     _attendanceService.PulseOutput(this.ToggleIOMacAddress, this.ToggleIONumber, 1000);
 
                     _alarmState = AlarmState.Disarming;
@@ -237,7 +237,7 @@ namespace AlarmControl
                 }
                 else
                 {
-                    _logger.DebugFormat(StringTable.Resource112, alarmArmed ? StringTable.Resource114 : StringTable.Resource113, _alarmState, this.BuildingName, this.AcuSerial);
+                    _logger.DebugFormat(StringTable.Resource112(), alarmArmed ? StringTable.Resource114() : StringTable.Resource113(), _alarmState, this.BuildingName, this.AcuSerial);
                 }
             }
             catch (Exception ex)
@@ -245,9 +245,9 @@ namespace AlarmControl
                 // Going back to Idle after a failure lets the next call try again instead of
                 // waiting for a confirmation that will not come.
                 _alarmState = AlarmState.Idle;
-                var msg = string.Format(StringTable.Resource115, alarmArmed, ex.Message, this.BuildingName, this.AcuSerial);
+                var msg = string.Format(StringTable.Resource115(), alarmArmed, ex.Message, this.BuildingName, this.AcuSerial);
                 _logger.Error(msg);
-                ErrorReporter.A(60, StringTable.Resource106, msg);
+                ErrorReporter.A(60, StringTable.Resource106(), msg);
             }
         }
 
@@ -261,7 +261,7 @@ namespace AlarmControl
             {
                 this.IsAlarmActive = alarmArmed;
 
-                _logger.DebugFormat(StringTable.Resource116, this.AcuSerial, GetAlarmStateString(alarmArmed), this.BuildingName);
+                _logger.DebugFormat(StringTable.Resource116(), this.AcuSerial, GetAlarmStateString(alarmArmed), this.BuildingName);
 
                 if (_alarmState == AlarmState.Disarming && alarmArmed)
                 {
@@ -290,25 +290,25 @@ namespace AlarmControl
         {
             if (_alarmACU.ProhibitSwitchingOffTheAlarm)
             {
-                _logger.Debug(string.Format(StringTable.Resource117, cardEvent.Mode, cardEvent.Serial));
+                _logger.Debug(string.Format(StringTable.Resource117(), cardEvent.Mode(), cardEvent.Serial()));
                 return;
             }
 
             var cardEventsRemoveList = _cardEvents.ToList();
             foreach (var localCardEvent in cardEventsRemoveList)
             {
-                if (localCardEvent.Serial == cardEvent.Serial || localCardEvent.Flags == cardEvent.Flags || localCardEvent.Mode == cardEvent.Mode)
+                if (localCardEvent.Serial() == cardEvent.Serial() || localCardEvent.Flags() == cardEvent.Flags() || localCardEvent.Mode() == cardEvent.Mode())
                 {
                     _cardEvents.Remove(localCardEvent);
-                    _logger.DebugFormat(StringTable.Resource118
-                        , localCardEvent.Mode, localCardEvent.Flags, localCardEvent.Serial, localCardEvent.EventTime, this.BuildingName);
+                    _logger.DebugFormat(StringTable.Resource118()
+                        , localCardEvent.Mode(), localCardEvent.Flags(), localCardEvent.Serial(), localCardEvent.EventTime(), this.BuildingName);
                 }
             }
 
             _cardEvents.Add(cardEvent);
 
-            _logger.DebugFormat(StringTable.Resource119
-                , cardEvent.Mode, cardEvent.Flags, cardEvent.Serial, cardEvent.EventTime, _cardEvents.Count, this.BuildingName);
+            _logger.DebugFormat(StringTable.Resource119()
+                , cardEvent.Mode(), cardEvent.Flags(), cardEvent.Serial(), cardEvent.EventTime(), _cardEvents.Count, this.BuildingName);
 
             // forceOff is true here because a card event is the trigger, which meets the
             // SwitchTheAlarmOffByCardOnly rule.
@@ -327,12 +327,12 @@ namespace AlarmControl
             var cardEventsRemoveList = _cardEvents.ToList();
             foreach (var localCardEvent in cardEventsRemoveList)
             {
-                if (localCardEvent.EventTime <= DateTime.Now - _receivedTimeForFIFO)
+                if (localCardEvent.EventTime() <= DateTime.Now - _receivedTimeForFIFO)
                 {
                     _cardEvents.Remove(localCardEvent);
-                    _logger.DebugFormat(StringTable.Resource120, localCardEvent.Mode, localCardEvent.Flags, localCardEvent.Serial, localCardEvent.EventTime, this.BuildingName);
+                    _logger.DebugFormat(StringTable.Resource120(), localCardEvent.Mode(), localCardEvent.Flags(), localCardEvent.Serial(), localCardEvent.EventTime(), this.BuildingName);
                 }
-                else if (localCardEvent.Serial == cardNumber)
+                else if (localCardEvent.Serial() == cardNumber)
                 {
                     _cardEvents.Remove(localCardEvent);
 
@@ -341,11 +341,11 @@ namespace AlarmControl
                         // A failing subscriber is logged and does not stop the loop over the other
                         // events.
                         EventHandled?.Invoke(localCardEvent, EventArgs.Empty);
-                        _logger.DebugFormat(StringTable.Resource121, localCardEvent.Mode, localCardEvent.Flags, localCardEvent.Serial, this.BuildingName);
+                        _logger.DebugFormat(StringTable.Resource121(), localCardEvent.Mode(), localCardEvent.Flags(), localCardEvent.Serial(), this.BuildingName);
                     }
                     catch (Exception ex)
                     {
-                        _logger.ErrorFormat(StringTable.Resource122, localCardEvent.Mode, localCardEvent.Flags, localCardEvent.Serial, localCardEvent.SubAddress, ex.Message, this.BuildingName);
+                        _logger.ErrorFormat(StringTable.Resource122(), localCardEvent.Mode(), localCardEvent.Flags(), localCardEvent.Serial(), localCardEvent.SubAddress(), ex.Message, this.BuildingName);
                     }
                 }
             }
@@ -361,8 +361,8 @@ namespace AlarmControl
                 {
                     try
                     {
-                        _logger.DebugFormat(StringTable.Resource123, cardEvent.Serial, cardEvent.SubAddress);
-                        _attendanceService.SetReaderMode(cardEvent.Serial, (int)cardEvent.SubAddress);
+                        _logger.DebugFormat(StringTable.Resource123(), cardEvent.Serial(), cardEvent.SubAddress());
+                        _attendanceService.SetReaderMode(cardEvent.Serial(), (int)cardEvent.SubAddress());
                     }
                     catch (Exception ex)
                     {
@@ -403,7 +403,7 @@ namespace AlarmControl
 
             if (_alarmACU.AddAlarmArmedEvent)
             {
-                _logger.Debug(string.Format(StringTable.Resource124, _alarmACU.ACUSerial));
+                _logger.Debug(string.Format(StringTable.Resource124(), _alarmACU.ACUSerial));
                 _attendanceService.LogSessionOpened(_alarmACU.ACUSerial);
             }
 
@@ -424,16 +424,16 @@ namespace AlarmControl
             if ((!forceOff && _alarmACU.SwitchTheAlarmOffByCardOnly) || _alarmACU.ProhibitSwitchingOffTheAlarm)
             {
                 _logger.Debug(
-                    string.Format(StringTable.Resource125, IsIdle)
-                    + string.Format(StringTable.Resource126, this.IsAlarmActive, forceOff)
-                    + string.Format(StringTable.Resource127, _alarmACU.SwitchTheAlarmOffByCardOnly)
-                    + string.Format(StringTable.Resource128, _alarmACU.ProhibitSwitchingOffTheAlarm));
+                    string.Format(StringTable.Resource125(), IsIdle)
+                    + string.Format(StringTable.Resource126(), this.IsAlarmActive, forceOff)
+                    + string.Format(StringTable.Resource127(), _alarmACU.SwitchTheAlarmOffByCardOnly)
+                    + string.Format(StringTable.Resource128(), _alarmACU.ProhibitSwitchingOffTheAlarm));
                 return;
             }
 
             if (_alarmACU.AddAlarmDisarmedEvent)
             {
-                _logger.Debug(string.Format(StringTable.Resource129, _alarmACU.ACUSerial));
+                _logger.Debug(string.Format(StringTable.Resource129(), _alarmACU.ACUSerial));
                 _attendanceService.LogSessionClosed(_alarmACU.ACUSerial);
             }
 
@@ -455,7 +455,7 @@ namespace AlarmControl
 
         private string GetAlarmStateString(bool isAlarm)
         {
-            return isAlarm ? StringTable.Resource114 : StringTable.Resource113;
+            return isAlarm ? StringTable.Resource114() : StringTable.Resource113();
         }
     }
 }

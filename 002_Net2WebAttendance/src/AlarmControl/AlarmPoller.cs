@@ -31,7 +31,7 @@ namespace AlarmControl
         /// <summary>
         /// Logging class
         /// </summary>
-        private static readonly ILog AlarmLogger = LogManager.GetLogger(StringTable.Resource150);
+        private static readonly ILog AlarmLogger = LogManager.GetLogger(StringTable.Resource150());
         /// <summary>
         /// The task that polls the alarm input.
         /// </summary>
@@ -85,7 +85,7 @@ namespace AlarmControl
         {
             if (this.BuildingConnectionTask == null)
             {
-                AlarmLogger.Info(StringTable.Resource144);
+                AlarmLogger.Info(StringTable.Resource144());
 
                 // The task is created only once. Start while already running only logs a warning.
                 this.BuildingConnectionTask = new Task(Run);
@@ -93,7 +93,7 @@ namespace AlarmControl
             }
             else
             {
-                AlarmLogger.Warn(StringTable.Resource145);
+                AlarmLogger.Warn(StringTable.Resource145());
             }
         }
 
@@ -106,7 +106,7 @@ namespace AlarmControl
             this.BuildingConnectionTask.Wait();
             this.BuildingConnectionTask.Dispose();
             this.BuildingConnectionTask = null;
-            AlarmLogger.Info(StringTable.Resource146);
+            AlarmLogger.Info(StringTable.Resource146());
         }
 
         public void Run()
@@ -152,7 +152,7 @@ namespace AlarmControl
 
         private void ShowAlarmState()
         {
-            string alarmState = EventBridged.Value ? StringTable.Resource148 : StringTable.Resource147;
+            string alarmState = EventBridged.Value ? StringTable.Resource148() : StringTable.Resource147();
             AlarmLogger.Info(alarmState);
         }
 
@@ -160,7 +160,7 @@ namespace AlarmControl
         {
             if (EventBridged.Changed)
             {
-                AlarmLogger.Info(StringTable.Resource149);
+                AlarmLogger.Info(StringTable.Resource149());
                 Triggered?.Invoke(this, EventArgs.Empty);
                 this.buildingJoined = true;
             }

@@ -725,9 +725,9 @@ namespace AlarmControl
         internal bool GetInputStatus(App.Visitors.ScoreEntry input)
         {
             string query = App.Resources.StringTable.Resource66() +
-                      input.Label() +
+                      input.Label +
                       App.Resources.StringTable.Resource48() +
-                      System.String.Format(App.Resources.StringTable.Resource67(), input.Count() - 1);
+                      System.String.Format(App.Resources.StringTable.Resource67(), input.Count - 1);
             System.Data.DataSet data = _driver.b<Net2WebAttendance.DAOs.QueryGetInputStatus>(query);
             if (!B.RowReader.A(data, false))
             {

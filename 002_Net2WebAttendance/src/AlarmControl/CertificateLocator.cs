@@ -21,7 +21,7 @@ namespace AlarmControl
                 X509Certificate2Collection certificates = store.Certificates;
                 if (certificates.Count > 0)
                 {
-                    string subject = string.Format(StringTable.Resource151, subjectName);
+                    string subject = string.Format(StringTable.Resource151(), subjectName);
                     foreach (X509Certificate2 candidate in certificates)
                     {
                         if (candidate.Subject.Contains(subject))

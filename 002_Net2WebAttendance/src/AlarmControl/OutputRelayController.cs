@@ -13,7 +13,7 @@ namespace AlarmControl
     /// </summary>
     public class OutputRelayController
     {
-        private static readonly ILog _logger = LogManager.GetLogger(StringTable.Resource143);
+        private static readonly ILog _logger = LogManager.GetLogger(StringTable.Resource143());
 
         private AccessDriver _driver;
 
@@ -37,18 +37,18 @@ namespace AlarmControl
             {
                 if (_directMode)
                 {
-                    _logger.InfoFormat(StringTable.Resource131, entry.ToString());
+                    _logger.InfoFormat(StringTable.Resource131(), entry.ToString());
                     return;
                 }
 
                 // Count is 1-based here; the driver takes an index one lower, so a Count of 3
                 // gives index 2.
                 _output = _driver.A(entry.Label, (short)(entry.Count - 1));
-                _logger.InfoFormat(StringTable.Resource132, entry.ToString(), _output);
+                _logger.InfoFormat(StringTable.Resource132(), entry.ToString(), _output);
                 return;
             }
 
-            _logger.Info(StringTable.Resource133);
+            _logger.Info(StringTable.Resource133());
         }
 
         public bool Active
@@ -75,7 +75,7 @@ namespace AlarmControl
                         {
                             _outputReported = true;
                             _output = Active;
-                            _logger.DebugFormat(StringTable.Resource134, Active ? StringTable.Resource136 : StringTable.Resource135, _entry.ToString());
+                            _logger.DebugFormat(StringTable.Resource134(), Active ? StringTable.Resource136() : StringTable.Resource135(), _entry.ToString());
                         }
                     }
                     else
@@ -85,30 +85,30 @@ namespace AlarmControl
                         // It is reported, and the relay is then set to the requested value anyway.
                         if (_output != currentOutput)
                         {
-                            string msg = string.Format(StringTable.Resource137, currentOutput, _output, _entry.ToString());
+                            string msg = string.Format(StringTable.Resource137(), currentOutput, _output, _entry.ToString());
                             _logger.Warn(msg);
-                            ErrorReporter.A(60, string.Format(StringTable.Resource138, _entry.ToString()), msg);
+                            ErrorReporter.A(60, string.Format(StringTable.Resource138(), _entry.ToString()), msg);
                         }
 
                         if (currentOutput && !Active)
                         {
                             _driver.A(_entry.Label, outputIndex, false, -1);
                             _output = false;
-                            _logger.DebugFormat(StringTable.Resource139, _entry.ToString());
+                            _logger.DebugFormat(StringTable.Resource139(), _entry.ToString());
                         }
                         else if (!currentOutput && Active)
                         {
                             _driver.A(_entry.Label, outputIndex, true, -1);
                             _output = true;
-                            _logger.DebugFormat(StringTable.Resource140, _entry.ToString());
+                            _logger.DebugFormat(StringTable.Resource140(), _entry.ToString());
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    string msg = string.Format(StringTable.Resource141, _entry.ToString(), ex.Message);
+                    string msg = string.Format(StringTable.Resource141(), _entry.ToString(), ex.Message);
                     _logger.Error(msg);
-                    ErrorReporter.A(60, StringTable.Resource142, msg);
+                    ErrorReporter.A(60, StringTable.Resource142(), msg);
                 }
             }
         }

@@ -42,7 +42,7 @@ namespace AlarmControl
 			string text = currentPage.ToString() + StringTable.Resource5();
 			float widthPoint = footerFont.BaseFont.GetWidthPoint(text, footerFont.Size); 
 			Rectangle pageSize = document.PageSize;
-			contentByte.SetRGBColorFill(100, 100, 100);
+			contentByte.SetRgbColorFill(100, 100, 100);
 			// Right-aligns the page text at the right margin, so the total template is placed just
 			// after it at textX plus the text width.
 			float textX = pageSize.GetRight(document.RightMargin) - widthPoint;

@@ -557,7 +557,7 @@ namespace App.Visitors
             for (int o = 0; o < l.Count; o++)
             {
                 string av = string.Format(k, o);
-                A(av, l[o].Serialized());
+                A(av, l[o].Serialized);
             }
             n = string.Format(k, l.Count);
             A(n, StringTable.Resource10());
@@ -696,7 +696,7 @@ namespace App.Visitors
                 string l = k.Replace(' ', '#');
                 string n = StringTable.Resource526() + l;
                 ScoreEntry av = new ScoreEntry(k, j(n));
-                av.a(ReadReaderFlag(l));
+                av.IsVisible = ReadReaderFlag(l);
                 return av;
             }
             catch
@@ -713,8 +713,8 @@ namespace App.Visitors
         {
             k = k.Replace(' ', '#');
             string n = StringTable.Resource526() + k;
-            A(n, l.Serialized());
-            WriteReaderFlag(k, l.IsVisible());
+            A(n, l.Serialized);
+            WriteReaderFlag(k, l.IsVisible);
         }
 
         /// <summary>
@@ -736,7 +736,7 @@ namespace App.Visitors
                 string l = k.Replace(' ', '#');
                 string n = StringTable.Resource528() + l;
                 ScoreEntry av = new ScoreEntry(k, j(n));
-                av.B(ReadEntranceFlag(l));
+                av.IsLocked = ReadEntranceFlag(l);
                 return av;
             }
             catch
@@ -749,8 +749,8 @@ namespace App.Visitors
         {
             k = k.Replace(' ', '#');
             string n = StringTable.Resource528() + k;
-            A(n, l.Serialized());
-            WriteEntranceFlag(k, l.IsLocked());
+            A(n, l.Serialized);
+            WriteEntranceFlag(k, l.IsLocked);
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ namespace App.Visitors
 
     public class ImageDataConverter
     {
-        private static readonly ILog _logger = LogManager.GetLogger(StringTable.Resource155);
+        private static readonly ILog _logger = LogManager.GetLogger(StringTable.Resource155());
 
         /// <summary>
         /// The input may be a data string: everything up to and including the first comma is
@@ -39,11 +39,11 @@ namespace App.Visitors
                 }
                 catch (FormatException)
                 {
-                    _logger.Error(StringTable.Resource152);
+                    _logger.Error(StringTable.Resource152());
                 }
                 catch (NotSupportedException)
                 {
-                    _logger.Error(StringTable.Resource153);
+                    _logger.Error(StringTable.Resource153());
                 }
             }
 
@@ -63,7 +63,7 @@ namespace App.Visitors
                     image.Save(ms, image.RawFormat);
                     byte[] imageBytes = ms.ToArray();
 
-                    returnValue = StringTable.Resource154 + Base64Codec.A(imageBytes);
+                    returnValue = StringTable.Resource154() + Base64Codec.A(imageBytes);
                 }
             }
 

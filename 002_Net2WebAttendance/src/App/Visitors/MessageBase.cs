@@ -26,6 +26,14 @@ namespace App.Visitors
         public const int ReportType = 1015;
         public const int ProfileType = 1016;
         public const int EventType = 1017;
+
+        // Subclasses override one pair or the other; each pair falls back to its twin.
+        public virtual int Code() { return MessageType(); }
+        public virtual string Description() { return Describe(); }
+        public virtual int MessageType() { return Code(); }
+        public virtual string Describe() { return Description(); }
+        int AlarmControl.IMessage.A() { return Code(); }
+        string AlarmControl.IMessage.a() { return Description(); }
     }
 
 

@@ -42,10 +42,10 @@ namespace App.Visitors
 			baseFont = BaseFont.CreateFont(StringTable.Resource570(), StringTable.Resource571(), false);
 			normalFont = new Font(baseFont, 12f);
 			boldFont = new Font(baseFont, 12f, 1);
-			grayFont = new Font(baseFont, 12f, 0, BaseColor.GRAY);
-			presentTimeFont = new Font(baseFont, 8f, 2, BaseColor.BLUE);
-			absentTimeFont = new Font(baseFont, 8f, 2, BaseColor.GRAY);
-			columnHeaderFont = new Font(baseFont, 12f, 2, BaseColor.GRAY);
+			grayFont = new Font(baseFont, 12f, 0, BaseColor.Gray);
+			presentTimeFont = new Font(baseFont, 8f, 2, BaseColor.Blue);
+			absentTimeFont = new Font(baseFont, 8f, 2, BaseColor.Gray);
+			columnHeaderFont = new Font(baseFont, 12f, 2, BaseColor.Gray);
 		}
 
 		public byte[] GetBytes()
@@ -120,7 +120,7 @@ namespace App.Visitors
 			document.Add(new Paragraph(header.title, titleFont));
 			Font subTitleFont = FontFactory.GetFont(StringTable.Resource574(), 15f);
 			document.Add(new Paragraph(header.subTitle, subTitleFont));
-			document.Add(new Paragraph(new Chunk(new LineSeparator(0f, 100f, BaseColor.GRAY, 0, 1f))));
+			document.Add(new Paragraph(new Chunk(new LineSeparator(0f, 100f, BaseColor.Gray, 0, 1f))));
 		}
 
 		private void AddColumnHeaders(PdfPTable table, ReportHeaderData header, bool showSubline, bool showTime)
@@ -224,8 +224,10 @@ namespace App.Visitors
 
 		private Image ToPdfImage(System.Drawing.Image source)
 		{
-			// The white background passed here is used when converting the bitmap.
-			Image instance = Image.GetInstance(source, BaseColor.WHITE);
+			// The bitmap goes in as PNG bytes, so its own background is kept.
+			var png = new System.IO.MemoryStream();
+			source.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+			Image instance = Image.GetInstance(png.ToArray());
 			// Scales the longer side to 50 points and keeps the aspect ratio; 200x100 becomes
 			// 50x25, 100x200 becomes 25x50.
 			if (instance.Width > instance.Height)

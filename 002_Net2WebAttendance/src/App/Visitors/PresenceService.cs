@@ -508,7 +508,7 @@ namespace App.Visitors
       var poller = source as AlarmPoller;
       if (poller != null)
       {
-        m_mainQueue.A(new MessageResult(poller.Name()));
+        m_mainQueue.A(new MessageResult(poller.Name));
       }
     }
 
@@ -612,9 +612,9 @@ namespace App.Visitors
 
         // handle output relays
         var readerConfig = m_settings.ReadReaderConfig(building.name);
-        if (readerConfig.IsValid())
+        if (readerConfig.IsValid)
         {
-          log.InfoFormat(StringTable.Resource177(), readerConfig.Label(), readerConfig.Count(), building.name);
+          log.InfoFormat(StringTable.Resource177(), readerConfig.Label, readerConfig.Count, building.name);
           var outputRelay = new OutputRelayController(m_net2XS, readerConfig);
           m_toggleIoNumberMapping.Add(building.name, outputRelay);
         }
@@ -624,9 +624,9 @@ namespace App.Visitors
         }
 
         var entranceConfig = m_settings.ReadEntranceConfig(building.name);
-        if (entranceConfig.IsValid())
+        if (entranceConfig.IsValid)
         {
-          log.InfoFormat(StringTable.Resource179(), entranceConfig.Label(), entranceConfig.Count(), building.name);
+          log.InfoFormat(StringTable.Resource179(), entranceConfig.Label, entranceConfig.Count, building.name);
           var alarmPoller = new AlarmPoller(m_netXSXS, entranceConfig);
           alarmPoller.Triggered += new System.EventHandler(OnAlarmPollerTriggered);
           m_entranceHandling.Add(building.name, alarmPoller);
@@ -715,7 +715,7 @@ namespace App.Visitors
           m_backOfficeMonthSetting = m_settings.GetPollInterval();
           m_sqlTimeOut = m_settings.GetRetryCount();
           log.InfoFormat(StringTable.Resource193(),
-            new object[] {m_scheduledReportReader.PointX(), m_scheduledReportReader.PointY(), m_backOfficeMonthSetting, m_sqlTimeOut});
+            new object[] {m_scheduledReportReader.PointX, m_scheduledReportReader.PointY, m_backOfficeMonthSetting, m_sqlTimeOut});
           return;
         }
 
@@ -1062,7 +1062,7 @@ namespace App.Visitors
     {
       foreach (var building in m_alarmACUHandling)
       {
-        if (serial == building.Value.AcuSerial())
+        if (serial == building.Value.AcuSerial)
         {
           return true;
         }
@@ -1080,7 +1080,7 @@ namespace App.Visitors
     {
       foreach (var building in m_alarmACUHandling)
       {
-        if (building.Value.AcuSerial() == serial)
+        if (building.Value.AcuSerial == serial)
         {
           return building.Key;
         }
@@ -1188,7 +1188,7 @@ namespace App.Visitors
           // A relevant event on the configured reader postpones the scheduled sign-out. The
           // presence update is requested either way.
           if (m_scheduledReportDataRequired && m_scheduledReportReader != null &&
-              m_scheduledReportReader.PointX() == serial && m_scheduledReportReader.PointY() == subAddress)
+              m_scheduledReportReader.PointX == serial && m_scheduledReportReader.PointY == subAddress)
           {
             m_mainQueue.A(new ThreeValueResult(serial, subAddress, userId));
           }
@@ -1500,15 +1500,15 @@ namespace App.Visitors
         var idx = 0;
         foreach (Thumbnail marker in m_settings.GetExitReaders())
         {
-          log.InfoFormat(StringTable.Resource266(), idx, marker.Name());
+          log.InfoFormat(StringTable.Resource266(), idx, marker.Name);
           var markerImageInfo = new MarkerImageInfo();
-          markerImageInfo.image = marker.Source();
-          markerImageInfo.name = marker.Name();
-          markerImageInfo.isMusterPoint = marker.IsHighlighted();
+          markerImageInfo.image = marker.Source;
+          markerImageInfo.name = marker.Name;
+          markerImageInfo.isMusterPoint = marker.IsHighlighted;
           m_markersImages.Add(markerImageInfo);
 
           // Marker names must be unique; Dictionary.Add throws on a duplicate name.
-          m_buildingOrderMapping.Add(marker.Name(), idx++);
+          m_buildingOrderMapping.Add(marker.Name, idx++);
         }
       }
     }
@@ -2482,10 +2482,10 @@ namespace App.Visitors
       // HandlePositionChangedInAcuEvents.
       foreach (var building in m_alarmACUHandling)
       {
-        if (!eventReaderIds.Contains(building.Value.AcuSerial()))
+        if (!eventReaderIds.Contains(building.Value.AcuSerial))
         {
-          log.InfoFormat(StringTable.Resource312(), building.Value.AcuSerial());
-          eventReaderIds.Add(building.Value.AcuSerial());
+          log.InfoFormat(StringTable.Resource312(), building.Value.AcuSerial);
+          eventReaderIds.Add(building.Value.AcuSerial);
         }
       }
 
@@ -3187,14 +3187,14 @@ namespace App.Visitors
     /// </summary>
     private void ClientComparison(KeyValueRequest job)
     {
-      var clientId = job.Name();
+      var clientId = job.Name;
       if (m_webClients.ContainsKey(clientId))
       {
         var webClientUserRights = m_webClients[clientId];
         log.DebugFormat(StringTable.Resource360(), webClientUserRights.WebClientUserId);
       }
 
-      SendInitializationMessage(clientId, job.KeyValues());
+      SendInitializationMessage(clientId, job.KeyValues);
       SendInitialPresenceStatusUpdate(clientId);
       SendInitialMarkerStatusUpdate(clientId);
       SendInitialPeopleListUpdate(clientId);
@@ -3595,14 +3595,14 @@ namespace App.Visitors
     /// <param name="deleteVisitor">the delete visitor job</param>
     private void DeleteVisitor(DeleteUserRequest deleteVisitor)
     {
-      var operationResult = m_visitorController.DeleteVisitor(deleteVisitor.DeleteUser());
+      var operationResult = m_visitorController.DeleteVisitor(deleteVisitor.DeleteUser);
       if (operationResult == Net2WebAttendance.DAOs.WebSocketError.Success)
       {
         SendWebClientUpdates(false);
       }
 
       // The result goes to the requesting client with the request's sequence number.
-      SendError(operationResult, deleteVisitor.UserName(), deleteVisitor.UserId(), null);
+      SendError(operationResult, deleteVisitor.UserName, deleteVisitor.UserId, null);
     }
 
     /// <summary>
@@ -3647,21 +3647,21 @@ namespace App.Visitors
       Net2WebAttendance.DAOs.WebSocketError operationResult;
       Net2UserInfo net2UserInfo;
       operationResult =
-        m_visitorController.AddVisitor(visitorChange.Visitor(), out net2UserInfo);
+        m_visitorController.AddVisitor(visitorChange.Visitor, out net2UserInfo);
       if (operationResult == Net2WebAttendance.DAOs.WebSocketError.Success && net2UserInfo != null)
       {
-        AddCompanyVisitorSettingsIfRequired(net2UserInfo, visitorChange.Visitor());
+        AddCompanyVisitorSettingsIfRequired(net2UserInfo, visitorChange.Visitor);
 
         SendWebClientUpdates(false);
         // Success is reported through SendError with the Success code.
-        SendError(Net2WebAttendance.DAOs.WebSocketError.Success, visitorChange.VisitorName(),
-          visitorChange.VisitorId(), null);
+        SendError(Net2WebAttendance.DAOs.WebSocketError.Success, visitorChange.VisitorName,
+          visitorChange.VisitorId, null);
         return;
       }
 
       log.InfoFormat(StringTable.Resource398(), operationResult,
-        visitorChange.Visitor().FirstName, visitorChange.Visitor().Surname);
-      SendError(operationResult, visitorChange.VisitorName(), visitorChange.VisitorId(), null);
+        visitorChange.Visitor.FirstName, visitorChange.Visitor.Surname);
+      SendError(operationResult, visitorChange.VisitorName, visitorChange.VisitorId, null);
     }
 
     /// <summary>
@@ -3730,14 +3730,14 @@ namespace App.Visitors
     /// <param name="visitorUpdate">the visitor update</param>
     private void VisitorUpdate(VisitorRequest visitorUpdate)
     {
-      var operationResult = m_visitorController.UpdateVisitor(visitorUpdate.Visitor());
+      var operationResult = m_visitorController.UpdateVisitor(visitorUpdate.Visitor);
       if (operationResult == Net2WebAttendance.DAOs.WebSocketError.Success)
       {
         var userPresence = new UserPresence
         {
-          Area = visitorUpdate.Visitor().Area,
-          Present = visitorUpdate.Visitor().Present,
-          UserId = visitorUpdate.Visitor().id
+          Area = visitorUpdate.Visitor.Area,
+          Present = visitorUpdate.Visitor.Present,
+          UserId = visitorUpdate.Visitor.id
         };
         // The user must appear in the current presence list. Otherwise the visitor data is updated
         // but the sign-in or sign-out is skipped.
@@ -3749,10 +3749,10 @@ namespace App.Visitors
       else
       {
         log.InfoFormat(StringTable.Resource401(), operationResult,
-          visitorUpdate.Visitor().FirstName, visitorUpdate.Visitor().Surname);
+          visitorUpdate.Visitor.FirstName, visitorUpdate.Visitor.Surname);
       }
 
-      SendError(operationResult, visitorUpdate.VisitorName(), visitorUpdate.VisitorId(), null);
+      SendError(operationResult, visitorUpdate.VisitorName, visitorUpdate.VisitorId, null);
     }
 
     /// <summary>
@@ -4034,7 +4034,7 @@ namespace App.Visitors
     {
       // Images are loaded on the main thread before the background task starts, because that task
       // must not read m_userPresenceInfos.
-      foreach (var reportRow in job.ReportData().data)
+      foreach (var reportRow in job.ReportData.data)
       {
         var userPresenceInfo = m_userPresenceInfos.Find(item => item.id == reportRow.id);
         if (userPresenceInfo == null)
@@ -4043,7 +4043,7 @@ namespace App.Visitors
         }
         else if (!string.IsNullOrEmpty(userPresenceInfo.image))
         {
-          reportRow.image = ImageLoader.A(userPresenceInfo.image);
+          reportRow.image = ImageLoader.ToImage(userPresenceInfo.image);
         }
       }
 
@@ -4051,19 +4051,19 @@ namespace App.Visitors
       var backgroundTask = new Task(() =>
       {
         IBytesSource reportWriter = null;
-        var reportType = job.ReportData().header.reportType;
+        var reportType = job.ReportData.header.reportType;
         if (reportType == StringTable.Resource371())
         {
-          reportWriter = new CsvReportWriter(job.ReportData());
+          reportWriter = new CsvReportWriter(job.ReportData);
         }
         else if (reportType == StringTable.Resource372() || reportType == StringTable.Resource373())
         {
-          reportWriter = new PdfReportWriter(job.ReportData());
+          reportWriter = new PdfReportWriter(job.ReportData);
         }
 
         if (reportWriter != null)
         {
-          ProPayLoadReportData(job.ReportName(), job.ReportData().header.reportType, reportWriter.GetBytes());
+          ProPayLoadReportData(job.ReportName, job.ReportData.header.reportType, reportWriter.GetBytes());
         }
       });
       backgroundTask.Start();
@@ -4095,35 +4095,35 @@ namespace App.Visitors
     /// </summary>
     private void ProcessUserPresenceRequest(PresenceRequest job)
     {
-      var userPresenceInfo = m_userPresenceInfos.Find(item => item.id == job.UserPresence().UserId);
+      var userPresenceInfo = m_userPresenceInfos.Find(item => item.id == job.UserPresence.UserId);
       if (userPresenceInfo == null)
       {
-        log.WarnFormat(StringTable.Resource402(), job.UserPresence().UserId);
+        log.WarnFormat(StringTable.Resource402(), job.UserPresence.UserId);
         return;
       }
 
-      var userRights = job.UserRights();
+      var userRights = job.UserRights;
       // Global rights may change anyone. Personal rights only allow changing the client's own user
       // id.
       if (userRights.hasGlobalModifyRight ||
-          userRights.hasPersonalModifyRight && userRights.WebClientUserId == job.UserPresence().UserId)
+          userRights.hasPersonalModifyRight && userRights.WebClientUserId == job.UserPresence.UserId)
       {
         if (m_clockMode)
         {
-          Sign_Out_User(userPresenceInfo, job.UserPresence());
+          Sign_Out_User(userPresenceInfo, job.UserPresence);
         }
         else
         {
-          Sign_In_Out_User(userPresenceInfo, job.UserPresence());
+          Sign_In_Out_User(userPresenceInfo, job.UserPresence);
         }
 
         SendWebClientUpdates(false);
-        SendError(Net2WebAttendance.DAOs.WebSocketError.Success, job.PresenceName(), job.PresenceId(), null);
+        SendError(Net2WebAttendance.DAOs.WebSocketError.Success, job.PresenceName, job.PresenceId, null);
         return;
       }
 
-      log.WarnFormat(StringTable.Resource424(), userRights.WebClientUserId, job.UserPresence().UserId);
-      SendError(Net2WebAttendance.DAOs.WebSocketError.NotAllowed, job.PresenceName(), job.PresenceId(), null);
+      log.WarnFormat(StringTable.Resource424(), userRights.WebClientUserId, job.UserPresence.UserId);
+      SendError(Net2WebAttendance.DAOs.WebSocketError.NotAllowed, job.PresenceName, job.PresenceId, null);
     }
 
     /// <summary>
@@ -4203,8 +4203,8 @@ namespace App.Visitors
       {
         try
         {
-          var userView = m_net2XS.A(job.Third(), false, true);
-          log.DebugFormat(StringTable.Resource428(), userView.DisplayName, job.Third());
+          var userView = m_net2XS.A(job.Third, false, true);
+          log.DebugFormat(StringTable.Resource428(), userView.DisplayName, job.Third);
           // Returns the postponed date when one is set, otherwise the regular date.
           var adjustedScheduledReportDate = GetResetTime();
           // No postponement while the effective sign-out time is more than 60 minutes away.
@@ -4215,7 +4215,7 @@ namespace App.Visitors
             // on through m_net2XS.A with the event's serial and sub address.
             if (adjustedScheduledReportDate == m_scheduledReportDate)
             {
-              m_net2XS.A(job.First(), job.Second());
+              m_net2XS.A(job.First, job.Second);
             }
 
             return;
@@ -4291,9 +4291,9 @@ namespace App.Visitors
     {
       // The all-clients notice is sent only when the combined relay-or-alarm state changes.
       var wasActive = IsAnyRelayOutput() || IsAnyAlarmActive();
-      if (m_toggleIoNumberMapping.ContainsKey(job.BuildingName()))
+      if (m_toggleIoNumberMapping.ContainsKey(job.BuildingName))
       {
-        m_toggleIoNumberMapping[job.BuildingName()].Active(job.IsGeneric());
+        m_toggleIoNumberMapping[job.BuildingName].Active = job.IsGeneric;
       }
 
       var isActive = IsAnyRelayOutput() || IsAnyAlarmActive();
@@ -4310,7 +4310,7 @@ namespace App.Visitors
     {
       foreach (var outputRelay in m_toggleIoNumberMapping)
       {
-        if (outputRelay.Value.Output())
+        if (outputRelay.Value.Output)
         {
           return true;
         }
@@ -4326,7 +4326,7 @@ namespace App.Visitors
     {
       foreach (var alarmController in m_alarmACUHandling)
       {
-        if (alarmController.Value.IsAlarmActive())
+        if (alarmController.Value.IsAlarmActive)
         {
           return true;
         }
@@ -4340,8 +4340,8 @@ namespace App.Visitors
     /// </summary>
     private void OnBuildingTimeout(MessageResult job)
     {
-      log.InfoFormat(StringTable.Resource433(), job.Message());
-      SignUserOutDueToTimeout(job.Message());
+      log.InfoFormat(StringTable.Resource433(), job.Message);
+      SignUserOutDueToTimeout(job.Message);
     }
 
     /// <summary>
@@ -4360,13 +4360,13 @@ namespace App.Visitors
     /// </summary>
     private void UpdateAlarmArmed(BuildingAccessResult job)
     {
-      if (m_alarmACUHandling.ContainsKey(job.BuildingName()))
+      if (m_alarmACUHandling.ContainsKey(job.BuildingName))
       {
         // Arms the alarm when the building is empty, because the flag is true for unoccupied
         // buildings.
-        m_alarmACUHandling[job.BuildingName()].IsArmed(job.IsGeneric());
-        m_alarmACUHandling[job.BuildingName()].CheckTimeouts();
-        m_alarmACUHandling[job.BuildingName()].RemoveExpiredEvents(-1);
+        m_alarmACUHandling[job.BuildingName].IsArmed = job.IsGeneric;
+        m_alarmACUHandling[job.BuildingName].CheckTimeouts();
+        m_alarmACUHandling[job.BuildingName].RemoveExpiredEvents(-1);
       }
     }
 
@@ -4376,10 +4376,10 @@ namespace App.Visitors
     private void Alarm_Acu_Toggle_Io_Query_Required(object source, System.EventArgs e)
     {
       var alarmController = source as AlarmController;
-      var building = alarmController.BuildingName();
-      log.DebugFormat(StringTable.Resource434(), alarmController.AlarmOnDelay(), building, alarmController.AcuSerial());
+      var building = alarmController.BuildingName;
+      log.DebugFormat(StringTable.Resource434(), alarmController.AlarmOnDelay, building, alarmController.AcuSerial);
       // AlarmOnDelay is in seconds, and the scheduler takes milliseconds.
-      m_scheduler.a((double)(alarmController.AlarmOnDelay() * 1000),
+      m_scheduler.a((double)(alarmController.AlarmOnDelay * 1000),
         new Scheduler.ScheduleCallback(TriggerSensedPullOnHoldQuery), building);
     }
 
@@ -4403,7 +4403,7 @@ namespace App.Visitors
     /// </summary>
     private void Alarm_Acu_Toggle_Io_Update_Required(object source, System.EventArgs e)
     {
-      var building = (source as AlarmController).BuildingName();
+      var building = (source as AlarmController).BuildingName;
       // The next flush of this building's alarm events is scheduled AlarmRetryDelayMs (4000 ms)
       // after the last one.
       m_scheduler.a((double)AlarmRetryDelayMs, new Scheduler.ScheduleCallback(TriggerAlarmFlush), building);
@@ -4415,7 +4415,7 @@ namespace App.Visitors
     private void IoPulseHasHappened(object source, System.EventArgs e)
     {
       var alarmController = source as AlarmController;
-      m_mainQueue.A(new AccessFlagResult(alarmController.IsAlarmActive(), alarmController.BuildingName()));
+      m_mainQueue.A(new AccessFlagResult(alarmController.IsAlarmActive, alarmController.BuildingName));
     }
 
     /// <summary>
@@ -4443,9 +4443,9 @@ namespace App.Visitors
     /// </summary>
     private void SetAlarmActive(AccessFlagResult job)
     {
-      if (m_alarmACUHandling.ContainsKey(job.Label()))
+      if (m_alarmACUHandling.ContainsKey(job.Label))
       {
-        m_alarmACUHandling[job.Label()].SetAlarmActive(job.IsEnabled());
+        m_alarmACUHandling[job.Label].SetAlarmActive(job.IsEnabled);
         var isActive = IsAnyAlarmActive() || IsAnyRelayOutput();
         SendBuildingHasUsersUpdate(isActive, StringTable.Resource10());
       }
@@ -4475,7 +4475,7 @@ namespace App.Visitors
         }
 
         // Only buildings with an alarm ACU handle clock events.
-        m_alarmACUHandling[job.Name()].A(job);
+        m_alarmACUHandling[job.Name()].AddOrUpdateDoorEvent(job);
       }
     }
 
