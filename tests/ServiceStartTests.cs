@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using App.Visitors;
+using B;
+using Net2Base.DAO;
+using Net2SrvBase;
+using Xunit;
+
+namespace Tests
+{
+    public class ServiceStartTests
+    {
+        [Fact]
+        public void StartRegistersWithTheBackendAndLoadsTheDevices()
+        {
+            using (var host = new ServiceHost())
+            {
+                AccessDriver.Devices[1001] = new DeviceRecord { SerialNumber = 1001, DoorName = "front", ToReaderId = 1, FromReaderId = 2 };
+                host.Start(a.LicenceType.Pro);
+                Assert.True(ServiceHost.WaitFor(() => host.Backend.Initialization != null));
+                Assert.True(host.Backend.Initialization.isPro);
+                Assert.Contains(1001, ServiceHost.Field<Dictionary<int, DeviceRecord>>(host.Service, "m_deviceRecords").Keys);
+            }
+        }
+
+        [Fact]
+        public void StartIsRefusedWithoutTheLicenceServersConfirmation()
+        {
+            using (var host = new ServiceHost())
+            {
+                // No licence server answers on this machine, so the licence stays Invalid.
+                Assert.Throws<LicenceException>(() => host.Service.Start());
+                Assert.Equal(a.LicenceType.Invalid, ServiceHost.Field<a.LicenceType>(host.Service, "m_licenceType"));
+            }
+        }
+    }
+}
