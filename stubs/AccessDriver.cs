@@ -32,6 +32,9 @@ namespace B
         public static readonly List<string> UserFields = new List<string>();
         public static readonly Dictionary<Type, List<object>> Rows = new Dictionary<Type, List<object>>();
         public static readonly List<string> EventLog = new List<string>();
+        /// <summary>The access events at doors: user id, serial, sub address and time.</summary>
+        public static readonly List<Tuple<int, int, int, DateTime>> Events = new List<Tuple<int, int, int, DateTime>>();
+        private static readonly string[] EventColumns = { "UserID", "SerialNumber", "SubAddress", "EventTime" };
         public static bool Connected = true;
         public static int PinLength = 4;
         public static bool ClockModeSupported = true;
@@ -45,7 +48,7 @@ namespace B
         public static void Reset()
         {
             Devices.Clear(); Users.Clear(); Presence.Clear(); Tokens.Clear(); Outputs.Clear(); Config.Clear();
-            AccessLevels.Clear(); Departments.Clear(); ReaderModes.Clear(); UserFields.Clear(); Rows.Clear(); EventLog.Clear();
+            AccessLevels.Clear(); Departments.Clear(); ReaderModes.Clear(); UserFields.Clear(); Rows.Clear(); EventLog.Clear(); Events.Clear();
             AcuEvents = null; Reconnected = null; AcuListChanged = null;
             Connected = true;
         }
@@ -62,6 +65,10 @@ namespace B
         /// <summary>A controller event, as the server reports it to its subscribers.</summary>
         public static void RaiseAcuEvent(DateTime eventTime, int eventId, short eventType, short eventSubType, int serial, short subAddress, int userId, int flags)
         {
+            if (userId > 0)
+            {
+                Events.Add(Tuple.Create(userId, serial, (int)subAddress, eventTime));
+            }
             AcuEvents?.Invoke(eventTime, eventId, eventType, eventSubType, serial, subAddress, userId, flags);
         }
 
@@ -118,6 +125,11 @@ namespace B
         public void A(EventViewEnums.Net2EventTypes type, EventViewEnums.Net2EventSubTypes subType, int serial, short subAddress, string userIdText, int a1, string userName, int a2, int a3, int a4, int a5)
         {
             EventLog.Add(string.Join("|", type, subType, serial, subAddress, userIdText, userName));
+            int userId;
+            if (int.TryParse(userIdText, out userId) && userId > 0)
+            {
+                Events.Add(Tuple.Create(userId, serial, (int)subAddress, DateTime.Now));
+            }
         }
 
         public void A(AcuEventHandler handler)
@@ -247,13 +259,25 @@ namespace B
             {
                 table.Columns.Add(property.Name, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType);
             }
+            // A query of the last event per user is answered from the events, which replace its stored rows.
+            bool eventQuery = EventColumns.All(name => table.Columns.Contains(name));
+            var latest = eventQuery ? Events.GroupBy(e => e.Item1).Select(g => g.Last()).ToDictionary(e => e.Item1) : new Dictionary<int, Tuple<int, int, int, DateTime>>();
             List<object> rows;
             if (Rows.TryGetValue(typeof(T), out rows))
             {
-                foreach (var row in rows)
+                foreach (var row in rows.Where(row => !eventQuery || !latest.ContainsKey(Convert.ToInt32(typeof(T).GetProperty("UserID").GetValue(row)))))
                 {
                     table.Rows.Add(properties.Select(property => property.GetValue(row) ?? DBNull.Value).ToArray());
                 }
+            }
+            foreach (var e in latest.Values)
+            {
+                DataRow row = table.NewRow();
+                row["UserID"] = e.Item1;
+                row["SerialNumber"] = e.Item2;
+                row["SubAddress"] = e.Item3;
+                row["EventTime"] = e.Item4;
+                table.Rows.Add(row);
             }
             return Wrap(table);
         }
@@ -302,7 +326,8 @@ namespace B
 
         public Dictionary<int, DeviceRecord> aJ()
         {
-            return Devices.ToDictionary(device => device.Key, device => device.Value);
+            // Each fetch gives fresh records, as the server would.
+            return Devices.ToDictionary(device => device.Key, device => device.Value.Clone());
         }
 
         private static int IdOf(Dictionary<int, string> names, string name)

@@ -64,6 +64,11 @@ namespace Net2Base.DAO
             return subAddress == 1 ? ToAreaControllerType : FromAreaControllerType;
         }
 
+        internal DeviceRecord Clone()
+        {
+            return (DeviceRecord)MemberwiseClone();
+        }
+
         public override string ToString()
         {
             return DoorName;

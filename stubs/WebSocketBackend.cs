@@ -60,7 +60,16 @@ namespace B
                 }
                 else if (envelope.kind == BackendEnvelope.Answer)
                 {
-                    Backend.server.WebSocketServices["/client"].Sessions.SendTo(envelope.jsonData, envelope.clientId);
+                    var clients = Backend.server.WebSocketServices["/client"].Sessions;
+                    // An answer without a client goes to every client.
+                    if (string.IsNullOrEmpty(envelope.clientId))
+                    {
+                        clients.Broadcast(envelope.jsonData);
+                    }
+                    else
+                    {
+                        clients.SendTo(envelope.jsonData, envelope.clientId);
+                    }
                 }
             }
 

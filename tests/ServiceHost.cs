@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Linq;
 using System.Threading;
 using App.Visitors;
 using B;
@@ -22,12 +23,15 @@ namespace Tests
         public readonly WebSocketBackend Backend;
         public readonly PresenceService Service;
         public readonly AttendanceWebSettings Settings;
+        public readonly string BackendAddress;
 
         public ServiceHost()
         {
             Texts.Fill(Table);
-            // The default auto-clear time is parsed as a time of day, so its slot gets one.
+            // The default auto-clear time is parsed as a time of day, so its slot gets one; slot 10 is the
+            // code's empty text (an empty client id means every client), so it gets an empty one.
             Texts.Set(Table, 521, "00:00:00");
+            Texts.Set(Table, 10, string.Empty);
             AccessDriver.Reset();
             Service = new PresenceService();
             if (Directory.Exists("t491"))
@@ -36,8 +40,29 @@ namespace Tests
             }
             int port = Interlocked.Increment(ref nextPort);
             Backend = new WebSocketBackend(port);
+            BackendAddress = "ws://127.0.0.1:" + port;
             Settings = new AttendanceWebSettings();
-            ((ISettingsProvider)Settings).c("ws://127.0.0.1:" + port + "/service");
+            ((ISettingsProvider)Settings).c(BackendAddress + "/service");
+        }
+
+        /// <summary>One door into a secure area, an operator and a user in one department, as the stand-in server holds them.</summary>
+        public static ServiceHost Started(a.LicenceType licence = a.LicenceType.Premium)
+        {
+            var host = new ServiceHost();
+            AccessDriver.Devices[1001] = new Net2Base.DAO.DeviceRecord
+            {
+                SerialNumber = 1001, DoorName = "front", ToReaderId = 1, FromReaderId = 2, ToAreaId = 5, ToAreaName = "office",
+                ToAreaControllerType = Net2Base.DAO.DeviceRecord.ControllerType.SecureController,
+                FromAreaControllerType = Net2Base.DAO.DeviceRecord.ControllerType.SecureController,
+                ToDirectionGivesAccess = true, FromDirectionGivesAccess = true
+            };
+            AccessDriver.AddRow(new Net2WebAttendance.DAOs.QueryGetDepartments { DepartmentID = 3, DepartmentName = "sales" });
+            AccessDriver.AddRow(new Net2WebAttendance.DAOs.QueryGetAllOperatorIds { UserID = 7 });
+            AccessDriver.AddRow(new Net2WebAttendance.DAOs.QueryGetUserInfo { UserID = 7, FirstName = "Ann", Surname = "Lee", DepartmentID = 3, DepartmentName = "sales" });
+            AccessDriver.AddRow(new Net2WebAttendance.DAOs.QueryGetUserInfo { UserID = 8, FirstName = "Bob", Surname = "Ray", DepartmentID = 3, DepartmentName = "sales" });
+            host.Start(licence);
+            WaitFor(() => host.Backend.ServiceConnected);
+            return host;
         }
 
         public static T Field<T>(object target, string name)
@@ -102,6 +127,57 @@ namespace Tests
                 }
             }
             throw new MissingFieldException(name);
+        }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>
+    /// A web client of the backend: it registers on connecting and keeps every message it receives.
+    /// </summary>
+    internal sealed class WebClient : IDisposable
+    {
+        public readonly System.Collections.Concurrent.ConcurrentQueue<string> Received = new System.Collections.Concurrent.ConcurrentQueue<string>();
+        private readonly WebSocketSharp.WebSocket socket;
+
+        public WebClient(ServiceHost host, int userId, int role = 0, bool guest = false)
+        {
+            socket = new WebSocketSharp.WebSocket(host.BackendAddress + "/client?userId=" + userId + "&role=" + role + "&guest=" + guest);
+            socket.OnMessage += (sender, e) => Received.Enqueue(e.Data);
+            socket.Connect();
+        }
+
+        public void Send(string type, object payLoad, int seq = 1)
+        {
+            socket.Send(Newtonsoft.Json.JsonConvert.SerializeObject(new IntoAccessWebSocketClientHandling.DAOs.WebClientRequestContainer { seq = seq, type = type, payLoad = payLoad as string ?? Newtonsoft.Json.JsonConvert.SerializeObject(payLoad) }));
+        }
+
+        /// <summary>The first message received whose "type" is the given one, waiting for it.</summary>
+        public Newtonsoft.Json.Linq.JObject Await(string type, int milliseconds = 10000)
+        {
+            Newtonsoft.Json.Linq.JObject found = null;
+            ServiceHost.WaitFor(() => (found = Received.Select(Newtonsoft.Json.Linq.JObject.Parse).FirstOrDefault(m => (string)m["type"] == type)) != null, milliseconds);
+            return found;
+        }
+
+        public void Dispose()
+        {
+            socket.Close();
+        }
+    }
+}
+
+namespace Tests
+{
+    internal static class WebClientUpdates
+    {
+        /// <summary>The entries of every people update (not the initial list) that the client received.</summary>
+        public static System.Collections.Generic.IEnumerable<Newtonsoft.Json.Linq.JToken> Updates(this WebClient client)
+        {
+            return client.Received.Select(Newtonsoft.Json.Linq.JObject.Parse)
+                .Where(m => (string)m["type"] == "people" && !(bool)m["payLoad"]["init"])
+                .SelectMany(m => m["payLoad"]["update"]);
         }
     }
 }

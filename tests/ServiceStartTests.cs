@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using App.Visitors;
-using B;
 using Net2Base.DAO;
 using Net2SrvBase;
 using Xunit;
@@ -12,10 +10,8 @@ namespace Tests
         [Fact]
         public void StartRegistersWithTheBackendAndLoadsTheDevices()
         {
-            using (var host = new ServiceHost())
+            using (var host = ServiceHost.Started(a.LicenceType.Pro))
             {
-                AccessDriver.Devices[1001] = new DeviceRecord { SerialNumber = 1001, DoorName = "front", ToReaderId = 1, FromReaderId = 2 };
-                host.Start(a.LicenceType.Pro);
                 Assert.True(ServiceHost.WaitFor(() => host.Backend.Initialization != null));
                 Assert.True(host.Backend.Initialization.isPro);
                 Assert.Contains(1001, ServiceHost.Field<Dictionary<int, DeviceRecord>>(host.Service, "m_deviceRecords").Keys);
