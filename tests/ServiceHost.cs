@@ -20,8 +20,8 @@ namespace Tests
         public static readonly Type Table = typeof(AlarmControl.AttendanceService2).Assembly.GetType("App.Resources.StringTable");
         private static int nextPort = 55600;
 
-        public readonly WebSocketBackend Backend;
-        public readonly PresenceService Service;
+        public WebSocketBackend Backend;
+        public PresenceService Service;
         public readonly AttendanceWebSettings Settings;
         public readonly string BackendAddress;
 
@@ -96,6 +96,24 @@ namespace Tests
             Call(Service, "CustomStart");
         }
 
+        /// <summary>Stops the service and starts a new one on the same settings, driver and backend.</summary>
+        public void Restart()
+        {
+            var licence = Field<a.LicenceType>(Service, "m_licenceType");
+            Service.Stop();
+            Service = new PresenceService();
+            Start(licence);
+            WaitFor(() => Backend.ServiceConnected);
+        }
+
+        /// <summary>The backend goes away and comes back on the same port.</summary>
+        public void RestartBackend()
+        {
+            Backend.Dispose();
+            Thread.Sleep(200);
+            Backend = new WebSocketBackend(new Uri(BackendAddress).Port);
+        }
+
         public static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
         {
             var watch = Stopwatch.StartNew();
@@ -146,6 +164,14 @@ namespace Tests
             socket = new WebSocketSharp.WebSocket(host.BackendAddress + "/client?userId=" + userId + "&role=" + role + "&guest=" + guest);
             socket.OnMessage += (sender, e) => Received.Enqueue(e.Data);
             socket.Connect();
+        }
+
+        public void Clear()
+        {
+            string message;
+            while (Received.TryDequeue(out message))
+            {
+            }
         }
 
         public void Send(string type, object payLoad, int seq = 1)
