@@ -23,6 +23,7 @@ namespace B
         public static readonly Dictionary<int, DeviceRecord> Devices = new Dictionary<int, DeviceRecord>();
         public static readonly Dictionary<int, Net2UserInfo> Users = new Dictionary<int, Net2UserInfo>();
         public static readonly Dictionary<int, bool> Presence = new Dictionary<int, bool>();
+        public static readonly Dictionary<int, Image> Images = new Dictionary<int, Image>();
         public static readonly Dictionary<string, int[]> Tokens = new Dictionary<string, int[]>();
         public static readonly Dictionary<string, bool> Outputs = new Dictionary<string, bool>();
         public static readonly Dictionary<string, string> Config = new Dictionary<string, string>();
@@ -44,11 +45,17 @@ namespace B
         private static event ReaderStatusHandler AcuListChanged;
         private static string lastError = string.Empty;
 
-        /// <summary>Empties the server and drops its subscribers.</summary>
+        static AccessDriver()
+        {
+            Reset();
+        }
+
+        /// <summary>Empties the server, but for the department 0 that every server has, and drops its subscribers.</summary>
         public static void Reset()
         {
-            Devices.Clear(); Users.Clear(); Presence.Clear(); Tokens.Clear(); Outputs.Clear(); Config.Clear();
+            Devices.Clear(); Users.Clear(); Presence.Clear(); Images.Clear(); Tokens.Clear(); Outputs.Clear(); Config.Clear();
             AccessLevels.Clear(); Departments.Clear(); ReaderModes.Clear(); UserFields.Clear(); Rows.Clear(); EventLog.Clear(); Events.Clear();
+            Departments[0] = string.Empty;
             AcuEvents = null; Reconnected = null; AcuListChanged = null;
             Connected = true;
         }
@@ -207,6 +214,7 @@ namespace B
             var user = new Net2UserInfo(Users.Count == 0 ? 1 : Users.Keys.Max() + 1);
             Fill(user, accessLevelId, departmentId, active, alarmUser, firstName, middleName, surname, telephone, extension, pin, activation, fax, expiry, customFields);
             Users[user.UserId] = user;
+            Images[user.UserId] = image;
             return user.UserId;
         }
 
@@ -216,6 +224,10 @@ namespace B
             if (Users.TryGetValue(userId, out user))
             {
                 Fill(user, accessLevelId, departmentId, active, alarmUser, firstName, middleName, surname, telephone, extension, pin, activation, fax, expiry, customFields);
+                if (image != null || updateImage)
+                {
+                    Images[userId] = image;
+                }
             }
         }
 
@@ -248,6 +260,7 @@ namespace B
                 Tokens.Remove(token.Key);
             }
             Presence.Remove(userId);
+            Images.Remove(userId);
             return Users.Remove(userId);
         }
 

@@ -46,9 +46,10 @@ namespace Tests
         }
 
         /// <summary>One door into a secure area, an operator and a user in one department, as the stand-in server holds them.</summary>
-        public static ServiceHost Started(a.LicenceType licence = a.LicenceType.Premium)
+        public static ServiceHost Started(a.LicenceType licence = a.LicenceType.Premium, Action<ServiceHost> configure = null)
         {
             var host = new ServiceHost();
+            configure?.Invoke(host);
             AccessDriver.Devices[1001] = new Net2Base.DAO.DeviceRecord
             {
                 SerialNumber = 1001, DoorName = "front", ToReaderId = 1, FromReaderId = 2, ToAreaId = 5, ToAreaName = "office",

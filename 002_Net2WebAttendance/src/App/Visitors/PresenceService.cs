@@ -3645,9 +3645,18 @@ namespace App.Visitors
     private void IncomingVisitorChange(VisitorUpdateRequest visitorChange)
     {
       Net2WebAttendance.DAOs.WebSocketError operationResult;
-      Net2UserInfo net2UserInfo;
-      operationResult =
-        m_visitorController.AddVisitor(visitorChange.Visitor, out net2UserInfo);
+      Net2UserInfo net2UserInfo = null;
+      try
+      {
+        operationResult =
+          m_visitorController.AddVisitor(visitorChange.Visitor, out net2UserInfo);
+      }
+      catch (Exception exception)
+      {
+        // A visitor that validation refuses gets the error answer.
+        log.Warn(exception.Message);
+        operationResult = Net2WebAttendance.DAOs.WebSocketError.ServerError;
+      }
       if (operationResult == Net2WebAttendance.DAOs.WebSocketError.Success && net2UserInfo != null)
       {
         AddCompanyVisitorSettingsIfRequired(net2UserInfo, visitorChange.Visitor);
@@ -3730,7 +3739,17 @@ namespace App.Visitors
     /// <param name="visitorUpdate">the visitor update</param>
     private void VisitorUpdate(VisitorRequest visitorUpdate)
     {
-      var operationResult = m_visitorController.UpdateVisitor(visitorUpdate.Visitor);
+      Net2WebAttendance.DAOs.WebSocketError operationResult;
+      try
+      {
+        operationResult = m_visitorController.UpdateVisitor(visitorUpdate.Visitor);
+      }
+      catch (Exception exception)
+      {
+        // A visitor that validation refuses gets the error answer.
+        log.Warn(exception.Message);
+        operationResult = Net2WebAttendance.DAOs.WebSocketError.ServerError;
+      }
       if (operationResult == Net2WebAttendance.DAOs.WebSocketError.Success)
       {
         var userPresence = new UserPresence
@@ -3817,7 +3836,7 @@ namespace App.Visitors
       var useEntranceDoor = DetermineExitAreaBasedOnSecondDoor(building);
       if (useEntranceDoor != null)
       {
-        m_net2XS.A(0, true);
+        m_net2XS.A(net2UserInfo.UserId, true);
         m_netXSXS.LogAccessDecision(useEntranceDoor.Serial,
           useEntranceDoor.SubAddress, net2UserInfo.UserId,
           net2UserInfo.GetFullName(true), true);
