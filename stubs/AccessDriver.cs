@@ -37,6 +37,8 @@ namespace B
         public static readonly List<Tuple<int, int, int, DateTime>> Events = new List<Tuple<int, int, int, DateTime>>();
         private static readonly string[] EventColumns = { "UserID", "SerialNumber", "SubAddress", "EventTime" };
         public static bool Connected = true;
+        /// <summary>While set, every query fails, as it would with a broken database.</summary>
+        public static bool QueriesFail;
         public static int PinLength = 4;
         public static bool ClockModeSupported = true;
 
@@ -58,6 +60,7 @@ namespace B
             Departments[0] = string.Empty;
             AcuEvents = null; Reconnected = null; AcuListChanged = null;
             Connected = true;
+            QueriesFail = false;
         }
 
         public static void AddRow(object row)
@@ -266,6 +269,11 @@ namespace B
 
         public DataSet b<T>(string sql)
         {
+            if (QueriesFail)
+            {
+                lastError = "query failed";
+                return null;
+            }
             var table = new DataTable(typeof(T).Name);
             var properties = typeof(T).GetProperties();
             foreach (var property in properties)

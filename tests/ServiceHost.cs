@@ -55,14 +55,15 @@ namespace Tests
                 SerialNumber = 1001, DoorName = "front", ToReaderId = 1, FromReaderId = 2, ToAreaId = 5, ToAreaName = "office",
                 ToAreaControllerType = Net2Base.DAO.DeviceRecord.ControllerType.SecureController,
                 FromAreaControllerType = Net2Base.DAO.DeviceRecord.ControllerType.SecureController,
-                ToDirectionGivesAccess = true, FromDirectionGivesAccess = true
+                ToDirectionGivesAccess = true, FromDirectionGivesAccess = true, FromOutsideWorld = true
             };
             AccessDriver.AddRow(new Net2WebAttendance.DAOs.QueryGetDepartments { DepartmentID = 3, DepartmentName = "sales" });
             AccessDriver.AddRow(new Net2WebAttendance.DAOs.QueryGetAllOperatorIds { UserID = 7 });
             AccessDriver.AddRow(new Net2WebAttendance.DAOs.QueryGetUserInfo { UserID = 7, FirstName = "Ann", Surname = "Lee", DepartmentID = 3, DepartmentName = "sales" });
             AccessDriver.AddRow(new Net2WebAttendance.DAOs.QueryGetUserInfo { UserID = 8, FirstName = "Bob", Surname = "Ray", DepartmentID = 3, DepartmentName = "sales" });
             host.Start(licence);
-            WaitFor(() => host.Backend.ServiceConnected);
+            // Started once InitializeServices has run: connected, with the periodic update scheduled.
+            WaitFor(() => host.Backend.ServiceConnected && Field<System.Timers.Timer>(host.Service, "m_timerForNet2RunningChecking") != null);
             return host;
         }
 

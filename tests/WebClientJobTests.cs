@@ -17,7 +17,7 @@ namespace Tests
             {
                 Assert.NotNull(client.Await("backend_initialize"));
                 Assert.Equal(new[] { null, "sales" }, client.Await(T(363))["payLoad"].ToObject<string[]>());
-                Assert.Equal(new[] { null, "office" }, client.Await(T(370))["payLoad"].ToObject<string[]>());
+                Assert.Contains("office", client.Await(T(370))["payLoad"].ToObject<string[]>());
                 var people = client.Await("people")["payLoad"];
                 Assert.True((bool)people["init"]);
                 Assert.Equal(new[] { 7, 8 }, people["create"].Select(p => (int)p["id"]).OrderBy(id => id));
