@@ -9,6 +9,7 @@ using System.Drawing;
 using System.Linq;
 using Net2Base.DAO;
 using Net2Base.Net2Proxy;
+using A;
 
 namespace B
 {
@@ -31,6 +32,8 @@ namespace B
         public static readonly Dictionary<int, string> Departments = new Dictionary<int, string>();
         public static readonly Dictionary<int, int> ReaderModes = new Dictionary<int, int>();
         public static readonly List<string> UserFields = new List<string>();
+        public static readonly List<u> IoBoards = new List<u>();
+        public static bool UsesRoles;
         public static readonly Dictionary<Type, List<object>> Rows = new Dictionary<Type, List<object>>();
         public static readonly List<string> EventLog = new List<string>();
         /// <summary>The access events at doors: user id, serial, sub address and time.</summary>
@@ -56,7 +59,7 @@ namespace B
         public static void Reset()
         {
             Devices.Clear(); Users.Clear(); Presence.Clear(); Images.Clear(); Tokens.Clear(); Outputs.Clear(); Config.Clear();
-            AccessLevels.Clear(); Departments.Clear(); ReaderModes.Clear(); UserFields.Clear(); Rows.Clear(); EventLog.Clear(); Events.Clear();
+            AccessLevels.Clear(); Departments.Clear(); ReaderModes.Clear(); UserFields.Clear(); IoBoards.Clear(); Rows.Clear(); EventLog.Clear(); Events.Clear();
             Departments[0] = string.Empty;
             AcuEvents = null; Reconnected = null; AcuListChanged = null;
             Connected = true;
@@ -207,9 +210,28 @@ namespace B
             return Departments.TryGetValue(id, out name) ? name : string.Empty;
         }
 
-        public IEnumerable<UserField> A(bool a1, bool a2)
+        /// <summary>The user fields, each under its own name as key.</summary>
+        public List<ExtraFieldOption> A(bool a1, bool a2)
         {
-            return UserFields.Select(name => new UserField(name)).ToList();
+            return UserFields.Select(name =>
+            {
+                var field = new ExtraFieldOption();
+                field.A(name);
+                field.a(name);
+                return field;
+            }).ToList();
+        }
+
+        /// <summary>True when the server's users have roles.</summary>
+        public bool W()
+        {
+            return UsesRoles;
+        }
+
+        /// <summary>The IO boards of the server.</summary>
+        public List<u> GetIoBoards()
+        {
+            return IoBoards.ToList();
         }
 
         public int A(int accessLevelId, int departmentId, bool active, bool alarmUser, string firstName, string middleName, string surname, string telephone, string extension, string pin, string a1, DateTime activation, bool a2, string fax, DateTime expiry, string[] customFields, Image image, bool a3)
@@ -385,21 +407,6 @@ namespace B
             user.ExpiryDate = expiry;
             // The first custom field slot is the server's own and stays empty.
             user.SetCustomFieldValues(customFields.Skip(1).ToArray());
-        }
-
-        public class UserField
-        {
-            private readonly string name;
-
-            public UserField(string name)
-            {
-                this.name = name;
-            }
-
-            public string a()
-            {
-                return name;
-            }
         }
 
         private class UserView : IUserView

@@ -4,12 +4,13 @@ using Net2WebAttendanceMgr.Resources;
 namespace AlarmSettings
 {
     /// <summary>
-    /// Form host whose only member builds a new configuration controller; nothing calls it here.
+    /// The configuration form, with the pages of a new configuration controller.
     /// </summary>
     public class ConfigFormHost : B.BaseControllerForm
     {
         public ConfigFormHost()
         {
+            AddPages(CreateController().CreatePages(this));
         }
 
         private static MainNet2WebAttendanceConfigFormCtrl CreateController()

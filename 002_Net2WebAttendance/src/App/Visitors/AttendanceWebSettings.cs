@@ -1218,6 +1218,22 @@ namespace App.Visitors
             A(StringTable.Resource551(), k.ToString());
         }
 
+        public bool GetSuppressUserImages()
+        {
+            try
+            {
+                return bool.Parse(j(SuppressUserImagesKey));
+            }
+            catch
+            {
+                return DefaultSuppressUserImages;
+            }
+        }
+        public void SetSuppressUserImages(bool k)
+        {
+            A(SuppressUserImagesKey, k.ToString());
+        }
+
         public bool GetHasDepartmentName()
         {
             try

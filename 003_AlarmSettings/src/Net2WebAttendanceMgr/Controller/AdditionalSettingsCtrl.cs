@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using B;
 using A;
 using Net2MgrBase.Controller;
+using App.Pairs;
 using log4net;
 
 namespace Net2WebAttendanceMgr.Controller {
@@ -12,30 +13,26 @@ namespace Net2WebAttendanceMgr.Controller {
 	/// shown by Activate.
 	/// </summary>
 	internal class AdditionalSettingsCtrl : I_Controller {
-		public event BoolValueChangeHandler OnValidityChanged;
+		public event BoolHandler OnValidityChanged;
 
 		/// <summary>
 		/// Write-only: the value only switches the daily-clear option on the panel and is not
 		/// stored here.
 		/// </summary>
 		public bool MultipleBuildingsDefined {
-			set { m_panel.DailyClearActive(value); }
+			set { m_panel.DailyClearActive = value; }
 		}
 
-		/// <summary>
-		/// Roles, fields and readers all go through the same LoadExtraFieldItems call, so the
-		/// list's element type picks which panel list is filled.
-		/// </summary>
 		public List<AccessLevelOption> Net2Roles {
-			set { m_panel.LoadExtraFieldItems(value); }
+			set { m_panel.LoadRoleItems = value; }
 		}
 
 		public List<ExtraFieldOption> Net2Fields {
-			set { m_panel.LoadExtraFieldItems(value); }
+			set { m_panel.LoadExtraFieldItems = value; }
 		}
 
 		public List<OvertimeReaderOption> Net2Readers {
-			set { m_panel.LoadExtraFieldItems(value); }
+			set { m_panel.LoadOvertimeReaderItems = value; }
 		}
 
 		public bool MustBeConcealed {
@@ -74,20 +71,20 @@ namespace Net2WebAttendanceMgr.Controller {
 		}
 
 		public void Init() {
-			m_panel.SingleClickEnabled(m_settings.aA());
-			m_panel.DailyClearEnabled(m_settings.aG());
-			m_panel.ClearHours(m_settings.ag().Hour);
-			m_panel.ClearMinutes(m_settings.ag().Minute);
-			m_panel.AutoLogOutMinutes(m_settings.z());
-			m_panel.SelectedRoleId(m_settings.ar());
-			m_panel.SelectedExtraField(m_settings.@as());
-			m_panel.CurrentSelection(m_settings.aH());
-			m_panel.ClearDelayHours(m_settings.ah());
-			m_panel.CancelClearHours(m_settings.aI());
+			m_panel.SingleClickEnabled = m_settings.aA();
+			m_panel.DailyClearEnabled = m_settings.aG();
+			m_panel.ClearHours = m_settings.ag().Hour;
+			m_panel.ClearMinutes = m_settings.ag().Minute;
+			m_panel.AutoLogOutMinutes = m_settings.z();
+			m_panel.SelectedRoleId = m_settings.ar();
+			m_panel.SelectedExtraField = m_settings.@as();
+			m_panel.CurrentSelection = m_settings.aH();
+			m_panel.ClearDelayHours = m_settings.ah();
+			m_panel.CancelClearHours = m_settings.aI();
 			// The stored flag is the inverse of the checkbox, so it is negated here and again in
 			// IsChanged and WriteSettings.
-			m_panel.ShowAsAbsent(!m_settings.ao());
-			m_panel.SuppressUserImages(m_settings.at());
+			m_panel.ShowAsAbsent = !m_settings.ao();
+			m_panel.SuppressUserImages = m_settings.at();
 		}
 
 		/// <summary>
@@ -95,27 +92,27 @@ namespace Net2WebAttendanceMgr.Controller {
 		/// </summary>
 		public bool IsChanged() {
 			DateTime accessTimeout = m_settings.ag();
-			return m_panel.DailyClearEnabled() != m_settings.aG() ||
-			       m_panel.ClearHours() != accessTimeout.Hour ||
-			       m_panel.ClearMinutes() != accessTimeout.Minute ||
-			       m_settings.aA() != m_panel.SingleClickEnabled() ||
-			       m_settings.ar() != m_panel.SelectedRoleId() ||
-			       m_settings.@as() != m_panel.SelectedExtraField() ||
-			       !AlarmSettings.ReaderComparer.A(m_settings.aH(), m_panel.CurrentSelection()) ||
-			       m_settings.ah() != m_panel.ClearDelayHours() ||
-			       m_settings.aI() != m_panel.CancelClearHours() ||
-			       m_settings.z() != m_panel.AutoLogOutMinutes() ||
-			       m_settings.ao() != !m_panel.ShowAsAbsent() ||
-			       m_settings.at() != m_panel.SuppressUserImages();
+			return m_panel.DailyClearEnabled != m_settings.aG() ||
+			       m_panel.ClearHours != accessTimeout.Hour ||
+			       m_panel.ClearMinutes != accessTimeout.Minute ||
+			       m_settings.aA() != m_panel.SingleClickEnabled ||
+			       m_settings.ar() != m_panel.SelectedRoleId ||
+			       m_settings.@as() != m_panel.SelectedExtraField ||
+			       !AlarmSettings.ReaderComparer.A(m_settings.aH(), m_panel.CurrentSelection) ||
+			       m_settings.ah() != m_panel.ClearDelayHours ||
+			       m_settings.aI() != m_panel.CancelClearHours ||
+			       m_settings.z() != m_panel.AutoLogOutMinutes ||
+			       m_settings.ao() != !m_panel.ShowAsAbsent ||
+			       m_settings.at() != m_panel.SuppressUserImages;
 		}
 
 		public bool IsValid() {
 			bool valid = true;
-			if(m_panel.DailyClearEnabled() && m_panel.CurrentSelection() != null) {
+			if(m_panel.DailyClearEnabled && m_panel.CurrentSelection != null) {
 				// When daily clear is on with readers chosen, the page is invalid until it has
 				// been activated, and the clear delay must not exceed the cancel hours (e.g. 5 > 4
 				// fails, 4 = 4 passes).
-				if(!m_activated || m_panel.ClearDelayHours() > m_panel.CancelClearHours()) {
+				if(!m_activated || m_panel.ClearDelayHours > m_panel.CancelClearHours) {
 					valid = false;
 				}
 			}
@@ -127,19 +124,19 @@ namespace Net2WebAttendanceMgr.Controller {
 			// Nothing is written if the page was never shown, so the stored settings are kept as
 			// they are.
 			if(m_activated) {
-				m_settings.E(m_panel.SingleClickEnabled());
-				m_settings.G(m_panel.DailyClearEnabled());
+				m_settings.E(m_panel.SingleClickEnabled);
+				m_settings.G(m_panel.DailyClearEnabled);
 
-				int hour = m_panel.ClearHours();
-				int minute = m_panel.ClearMinutes();
+				int hour = m_panel.ClearHours;
+				int minute = m_panel.ClearMinutes;
 				// The time is rebuilt as zero-padded "HH:mm:00", e.g. 7 and 5 give "07:05:00".
-				m_settings.A(TimeConverter.C($"{hour:00}:{minute:00}:00"));
-				m_settings.h(m_panel.SelectedRoleId());
-				m_settings.aC(m_panel.SelectedExtraField());
-				m_settings.A(m_panel.CurrentSelection());
-				m_settings.e(m_panel.AutoLogOutMinutes());
-				m_settings.i(!m_panel.ShowAsAbsent());
-				m_settings.j(m_panel.SuppressUserImages());
+				m_settings.A(Bp.C($"{hour:00}:{minute:00}:00"));
+				m_settings.h(m_panel.SelectedRoleId);
+				m_settings.aC(m_panel.SelectedExtraField);
+				m_settings.A(m_panel.CurrentSelection);
+				m_settings.e(m_panel.AutoLogOutMinutes);
+				m_settings.i(!m_panel.ShowAsAbsent);
+				m_settings.j(m_panel.SuppressUserImages);
 
 				m_logger.Debug($"AdditionalSettingsCtrl() WriteSettings called");
 			} else {

@@ -12,7 +12,7 @@ namespace Net2WebAttendanceMgr.Controller {
 	/// </summary>
 	internal class SelectAcusToIgnoreCtrl : I_Controller {
 		public List<DeviceRecord> DeviceRecords {
-			set { m_panel.Devices(value); }
+			set { m_panel.Devices = value; }
 		}
 
 		public bool ClockedModusActive {
@@ -37,7 +37,7 @@ namespace Net2WebAttendanceMgr.Controller {
 		}
 
 		public void Init() {
-			m_panel.Devices(m_settings.aF());
+			m_panel.SelectedReaderIds = m_settings.aF();
 		}
 
 		public void Activate() {
@@ -55,7 +55,7 @@ namespace Net2WebAttendanceMgr.Controller {
 
 		public bool IsChanged() {
 			List<int> cfgAcus = m_settings.aF();
-			List<int> selectedItems = m_panel.SelectedReaderIds();
+			List<int> selectedItems = m_panel.SelectedReaderIds;
 			// The order of the chosen ids is ignored. A count check followed by containment is the
 			// same as set equality only when neither list has duplicates.
 			if(cfgAcus.Count != selectedItems.Count) {
@@ -70,7 +70,7 @@ namespace Net2WebAttendanceMgr.Controller {
 		}
 
 		public void WriteSettings() {
-			List<int> selectedItems = m_panel.SelectedReaderIds();
+			List<int> selectedItems = m_panel.SelectedReaderIds;
 			// The whole current selection replaces the stored list, even an empty one, which means
 			// no controller is ignored.
 			m_settings.a(selectedItems);
