@@ -23,13 +23,24 @@ namespace AlarmSettings
 		public string @as() { return GetOvertimeReaderName(); }
 		public void aC(string value) { SetOvertimeReaderName(value); }
 		public int ah() { return GetPollInterval(); }
+		public void ah(int value) { SetPollInterval(value); }
 		public int aI() { return GetRetryCount(); }
+		public void aI(int value) { SetRetryCount(value); }
 		public bool ao() { return GetCanSelectDepartment(); }
 		public void i(bool value) { SetCanSelectDepartment(value); }
 		public bool at() { return GetSuppressUserImages(); }
 		public void j(bool value) { SetSuppressUserImages(value); }
 		public List<int> aF() { return GetOvertimeReaders(); }
 		public void a(List<int> value) { SetOvertimeReaders(value); }
+
+		/// <summary>
+		/// The buildings as the service takes them: the stored names when there are several, else its one
+		/// generic building.
+		/// </summary>
+		public List<string> GetBuildingNames() {
+			List<string> names = GetMarkerImages();
+			return names.Count > 1 ? names : new List<string> { App.Resources.StringTable.Resource265() };
+		}
 
 		/// <summary>The overtime reader, keyed by the text of its serial and sub address.</summary>
 		public ReaderSelection aH() {

@@ -134,6 +134,8 @@ namespace Net2WebAttendanceMgr.Controller {
 				m_settings.h(m_panel.SelectedRoleId);
 				m_settings.aC(m_panel.SelectedExtraField);
 				m_settings.A(m_panel.CurrentSelection);
+				m_settings.ah(m_panel.ClearDelayHours);
+				m_settings.aI(m_panel.CancelClearHours);
 				m_settings.e(m_panel.AutoLogOutMinutes);
 				m_settings.i(!m_panel.ShowAsAbsent);
 				m_settings.j(m_panel.SuppressUserImages);

@@ -42,7 +42,7 @@ namespace Net2WebAttendanceMgr.Controller {
 		}
 
 		public void Init() {
-			List<string> buildings = m_settings.GetMarkerImages();
+			List<string> buildings = m_settings.GetBuildingNames();
 			m_panel.CanEdit = true;
 			m_panel.Names = buildings;
 			m_panel.AcuEntries = m_loader.GetIoBoards();

@@ -34,12 +34,14 @@ namespace Net2WebAttendanceMgr.Controller {
 		}
 
 		public void Init() {
-			List<string> buildings = m_settings.GetMarkerImages();
+			List<string> buildings = m_settings.GetBuildingNames();
+			m_panel.SupportMoreBuildingsAllowed = true;
+			m_panel.AddMoreBuildingsAllowed = true;
 			m_panel.ExitReaderIds = m_settings.GetEntranceReaders();
 			m_panel.EntranceReaderIds = m_settings.GetIgnoredReaders();
 			m_panel.ReInitBuildingInfo();
-			for(int i = 0; i < System.Math.Max(1, buildings.Count); i++) {
-				m_panel.AddNewBuildingInfo(i, i < buildings.Count ? buildings[i] : string.Empty, m_settings.GetEnableAutoClear(), m_devices);
+			for(int i = 0; i < buildings.Count; i++) {
+				m_panel.AddNewBuildingInfo(i, buildings[i], m_settings.GetEnableAutoClear(), m_devices);
 			}
 			m_panel.SupportMoreBuildingsSelected = buildings.Count > 1;
 			if(buildings.Count > 1) {
