@@ -53,6 +53,21 @@ namespace Tests
         }
 
         [Fact]
+        public void ClockModeReactsToItsOwnEventType()
+        {
+            using (var host = ServiceHost.Started(configure: h => h.Settings.SetEnableAutoClear(true)))
+            using (var client = new WebClient(host, 7))
+            {
+                Assert.NotNull(client.Await("people"));
+                AccessDriver.AddRow(new QueryGetUserClockRecords { UserID = 8, EventSubTypeID = 30, EventTime = DateTime.Now, SerialNumber = 1001 });
+                Enter(8);
+                Assert.False(ServiceHost.WaitFor(() => client.Updates().Any(), 1500));
+                AccessDriver.RaiseAcuEvent(DateTime.Now, 1, 70, 0, 1001, 1, 8, 0);
+                Assert.True(ServiceHost.WaitFor(() => client.Updates().Any(u => (int)u["id"] == 8 && (bool)u["present"])));
+            }
+        }
+
+        [Fact]
         public void UserPresentLongerThanTheOccupancyTimeIsSignedOut()
         {
             using (var host = ServiceHost.Started(configure: h =>
