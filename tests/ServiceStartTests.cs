@@ -23,7 +23,9 @@ namespace Tests
         {
             using (var host = new ServiceHost())
             {
-                // No licence server answers on this machine, so the licence stays Invalid.
+                // No licence server answers on this machine, so the licence stays Invalid; an Internal
+                // licence written into the settings does not pass the check either.
+                host.Settings.A(B.SettingsBase.LicenceKey, a.LicenceType.Internal.ToString());
                 Assert.Throws<LicenceException>(() => host.Service.Start());
                 Assert.Equal(a.LicenceType.Invalid, ServiceHost.Field<a.LicenceType>(host.Service, "m_licenceType"));
             }
