@@ -389,11 +389,11 @@ namespace B
             return data;
         }
 
-        private static void Fill(Net2UserInfo user, int accessLevelId, int departmentId, bool active, bool alarmUser, string firstName, string middleName, string surname, string telephone, string extension, string pin, DateTime activation, string fax, DateTime expiry, string[] customFields)
+        private void Fill(Net2UserInfo user, int accessLevelId, int departmentId, bool active, bool alarmUser, string firstName, string middleName, string surname, string telephone, string extension, string pin, DateTime activation, string fax, DateTime expiry, string[] customFields)
         {
             user.AccessLevelId = accessLevelId;
             user.DepartmentId = departmentId;
-            user.DepartmentName = new AccessDriver().l(departmentId);
+            user.DepartmentName = l(departmentId);
             user.Active = active;
             user.AlarmUser = alarmUser;
             user.FirstName = firstName;

@@ -46,12 +46,18 @@ namespace Net2WebAttendanceMgr.Controller {
 			m_panel.CanEdit = true;
 			m_panel.Names = buildings;
 			m_panel.AcuEntries = m_loader.GetIoBoards();
-			m_panel.AllDoors = buildings.ToDictionary(b => b, b => buildings.Count <= 1 ? m_devices : m_devices.FindAll(d => m_settings.ReadBuildingAcus(b).Contains(d.SerialNumber)));
-			m_panel.AlarmAcuSettings = buildings.ToDictionary(b => b, m_settings.ReadAlarmAcu);
-			m_panel.AlarmIoSettings = buildings.ToDictionary(b => b, b => ToAction(b, m_settings.ReadReaderConfig(b), false));
-			m_panel.ClearingIoSettings = buildings.ToDictionary(b => b, b => ToAction(b, m_settings.ReadEntranceConfig(b), true));
+			m_panel.AllDoors = buildings.ToDictionary(b => b, b => {
+				List<int> serials = m_settings.ReadBuildingAcus(b);
+				return buildings.Count <= 1 ? m_devices : m_devices.FindAll(d => serials.Contains(d.SerialNumber));
+			});
+			Dictionary<string, AlarmACU> acus = buildings.ToDictionary(b => b, m_settings.ReadAlarmAcu);
+			Dictionary<string, Ce> switching = buildings.ToDictionary(b => b, b => ToAction(b, m_settings.ReadReaderConfig(b), false));
+			Dictionary<string, Ce> clearing = buildings.ToDictionary(b => b, b => ToAction(b, m_settings.ReadEntranceConfig(b), true));
+			m_panel.AlarmAcuSettings = acus;
+			m_panel.AlarmIoSettings = switching;
+			m_panel.ClearingIoSettings = clearing;
 			m_panel.ReloadWithTiming();
-			m_panel.AlarmDisabled = !buildings.Any(b => m_settings.ReadAlarmAcu(b).ACUSerial > 0 || m_settings.ReadReaderConfig(b).IsValid || m_settings.ReadEntranceConfig(b).IsValid);
+			m_panel.AlarmDisabled = !(acus.Values.Any(acu => acu.ACUSerial > 0) || switching.Values.Any(action => action.B()) || clearing.Values.Any(action => action.B()));
 		}
 
 		public void Activate() {
