@@ -25,5 +25,22 @@ namespace Tests
                 Assert.True(config.Form.Save());
             }
         }
+
+        [Fact]
+        public void EveryPageLiesInsideTheWindowAboveTheButtons()
+        {
+            using (var config = new ConfigHost())
+            {
+                config.Form.Show();
+                int buttonsTop = config.Form.Controls.OfType<System.Windows.Forms.Button>().Min(button => button.Top);
+                for (int i = 0; i < 6; i++)
+                {
+                    var panel = config.Form.Controls.OfType<System.Windows.Forms.UserControl>().Single(control => control.Visible);
+                    Assert.True(config.Form.ClientRectangle.Contains(panel.Bounds), panel.GetType().Name + " " + panel.Bounds);
+                    Assert.True(panel.Bottom <= buttonsTop, panel.GetType().Name + " " + panel.Bounds);
+                    config.Form.Next();
+                }
+            }
+        }
     }
 }

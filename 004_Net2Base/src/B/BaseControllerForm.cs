@@ -30,11 +30,13 @@ namespace B
         }
 
         /// <summary>
-        /// Takes the pages in their order and shows the first one that is not concealed.
+        /// Takes the pages in their order, widens the window to hold every page's panel with the buttons below it,
+        /// and shows the first page that is not concealed.
         /// </summary>
         protected void AddPages(IEnumerable<I_Controller> controllers)
         {
             pages.AddRange(controllers);
+            FitPanels();
             Next();
         }
 
@@ -75,6 +77,26 @@ namespace B
                     pages[index].Activate();
                     return;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Grows the client area to the panels' right and bottom edges, with the margin left of them and room for
+        /// the buttons, pinning the panels meanwhile so that their anchors then hold to the new size.
+        /// </summary>
+        private void FitPanels()
+        {
+            List<Control> panels = Controls.OfType<Control>().Where(control => !(control is Button)).ToList();
+            if (panels.Count == 0)
+            {
+                return;
+            }
+            List<AnchorStyles> anchors = panels.ConvertAll(panel => panel.Anchor);
+            panels.ForEach(panel => panel.Anchor = AnchorStyles.Top | AnchorStyles.Left);
+            ClientSize = new Size(Math.Max(ClientSize.Width, panels.Max(panel => panel.Right + panel.Left)), Math.Max(ClientSize.Height, panels.Max(panel => panel.Bottom) + 48));
+            for (int index = 0; index < panels.Count; index++)
+            {
+                panels[index].Anchor = anchors[index];
             }
         }
 
