@@ -191,5 +191,32 @@ namespace Tests
                 Assert.Empty(saved.ReadBuildingAcus("north"));
             }
         }
+
+        [Fact]
+        public void BuildingsWithOneNameAreRefusedAndNothingIsWritten()
+        {
+            using (var config = new ConfigHost())
+            {
+                var panel = config.Panel<MultipleBuildingSupportPanel>(config.Show<MultipleBuildingsCtrl>());
+                panel.SupportMoreBuildingsSelected = true;
+                ConfigHost.Get<Button>(panel, "btnAddBuilding").PerformClick();
+                var buildings = ConfigHost.Get<IList>(panel, "m_lstBldCtrls");
+                ConfigHost.Get<TextBox>(buildings[0], "tbBuildingName").Text = "Annex";
+                ConfigHost.Get<TextBox>(buildings[1], "tbBuildingName").Text = "Annex";
+                // The refusal is shown modally; the timer reads its caption and closes it.
+                var shown = new List<string>();
+                using (var closer = new Timer { Interval = 100 })
+                {
+                    closer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().Where(form => form != config.Form).ToList().ForEach(form => { shown.Add(form.Text); form.Close(); });
+                    closer.Start();
+                    Assert.False(config.Form.Save());
+                }
+                Assert.Equal(new[] { "Error" }, shown);
+                Assert.Empty(ConfigHost.Saved().GetMarkerImages());
+                ConfigHost.Get<TextBox>(buildings[1], "tbBuildingName").Text = "Main";
+                Assert.True(config.Form.Save());
+                Assert.Equal(new[] { "Annex", "Main" }, ConfigHost.Saved().GetMarkerImages());
+            }
+        }
     }
 }

@@ -14,8 +14,8 @@ namespace Net2WebAttendanceMgr.Controller {
 		private readonly AlarmDataLoader m_loader = new AlarmDataLoader();
 
 		/// <summary>
-		/// Creates every page on the form, loaded; all of them share the same device records, so that what
-		/// the ignore page marks the other pages see.
+		/// Creates every page on the form, each loaded once from the settings; all of them share the same
+		/// device records. What one page changes, the others show on the next start, after the save.
 		/// </summary>
 		public List<I_Controller> CreatePages(Form form) {
 			List<DeviceRecord> devices = new List<DeviceRecord>(m_loader.aJ().Values);

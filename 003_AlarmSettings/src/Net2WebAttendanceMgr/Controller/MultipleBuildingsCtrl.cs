@@ -4,7 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using AlarmSettings;
 using Net2Base.DAO;
+using Net2Base.Generic;
 using Net2MgrBase.Controller;
+using Net2WebAttendanceMgr.Resources;
 using Net2WebAttendanceMgr.View;
 using log4net;
 
@@ -59,7 +61,17 @@ namespace Net2WebAttendanceMgr.Controller {
 			m_panel.Visible = false;
 		}
 
+		/// <summary>
+		/// The buildings are stored and read back by name, so several buildings with one name are refused.
+		/// </summary>
 		public bool IsValid() {
+			if(m_panel.SupportMoreBuildingsSelected) {
+				List<string> names = Enumerable.Range(0, m_panel.NumBuildings).Select(m_panel.GetBuildingName).ToList();
+				if(names.Distinct().Count() < names.Count) {
+					FlexibleMessageBox.Show(Lang.twoBuildingsWithSameName, Lang.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					return false;
+				}
+			}
 			return true;
 		}
 
