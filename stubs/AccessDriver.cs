@@ -42,6 +42,8 @@ namespace B
         public static bool Connected = true;
         /// <summary>While set, every query fails, as it would with a broken database.</summary>
         public static bool QueriesFail;
+        /// <summary>The query of this row type fails, as one whose table is broken would.</summary>
+        public static Type FailingQuery;
         public static int PinLength = 4;
         public static bool ClockModeSupported = true;
 
@@ -64,6 +66,7 @@ namespace B
             AcuEvents = null; Reconnected = null; AcuListChanged = null;
             Connected = true;
             QueriesFail = false;
+            FailingQuery = null;
         }
 
         public static void AddRow(object row)
@@ -291,7 +294,7 @@ namespace B
 
         public DataSet b<T>(string sql)
         {
-            if (QueriesFail)
+            if (QueriesFail || typeof(T) == FailingQuery)
             {
                 lastError = "query failed";
                 return null;

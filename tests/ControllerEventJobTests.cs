@@ -158,6 +158,11 @@ namespace Tests
                 Assert.True(ServiceHost.WaitFor(() => AccessDriver.Outputs.TryGetValue("mac1/1", out bool on) && on));
                 Enter(8);
                 Assert.True(ServiceHost.WaitFor(() => !AccessDriver.Outputs["mac1/1"]));
+                // Switched on elsewhere, then requested on: the relay takes the switched state as its own.
+                var relay = ServiceHost.Field<System.Collections.Generic.Dictionary<string, AlarmControl.OutputRelayController>>(host.Service, "m_toggleIoNumberMapping")[Building];
+                AccessDriver.Outputs["mac1/1"] = true;
+                relay.Active = true;
+                Assert.True(relay.Output);
             }
         }
 

@@ -181,6 +181,11 @@ namespace Tests
             socket.Send(Newtonsoft.Json.JsonConvert.SerializeObject(new IntoAccessWebSocketClientHandling.DAOs.WebClientRequestContainer { seq = seq, type = type, payLoad = payLoad as string ?? Newtonsoft.Json.JsonConvert.SerializeObject(payLoad) }));
         }
 
+        public void SendRaw(string data)
+        {
+            socket.Send(data);
+        }
+
         /// <summary>The first message received whose "type" is the given one, waiting for it.</summary>
         public Newtonsoft.Json.Linq.JObject Await(string type, int milliseconds = 10000)
         {

@@ -46,7 +46,12 @@ namespace Tests
         [Fact]
         public void PresenceChangeRequestSignsTheUserInAndReachesTheClients()
         {
-            using (var host = ServiceHost.Started())
+            // A door whose From side alone is a secure area.
+            using (var host = ServiceHost.Started(configure: h => AccessDriver.Devices[1002] = new Net2Base.DAO.DeviceRecord
+            {
+                SerialNumber = 1002, DoorName = "lab door", FromAreaName = "lab", ToAreaControllerType = Net2Base.DAO.DeviceRecord.ControllerType.Standard,
+                FromAreaControllerType = Net2Base.DAO.DeviceRecord.ControllerType.SecureController
+            }))
             using (var client = new WebClient(host, 7))
             {
                 Assert.NotNull(client.Await("people"));
@@ -54,6 +59,8 @@ namespace Tests
                 Assert.Equal(0, (int)client.Await("error")["payLoad"]["errorNo"]);
                 Assert.Contains("|1001|1|8|", AccessDriver.EventLog.Last());
                 Assert.True(ServiceHost.WaitFor(() => client.Updates().Any(u => (int)u["id"] == 8 && (bool)u["present"])));
+                client.Send(T(380), new { UserId = 7, Present = true, Area = "lab" }, 5);
+                Assert.True(ServiceHost.WaitFor(() => AccessDriver.EventLog.Last().Contains("|1002|2|7|")));
             }
         }
 
@@ -106,6 +113,10 @@ namespace Tests
                 string page = System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(bytes).GetPageContent(1));
                 Assert.Contains("(Ann Lee)", page);
                 Assert.Contains("(1" + T(5), page);
+                // The page total, drawn into a template after the last page, is one.
+                var xobjects = new iTextSharp.text.pdf.PdfReader(bytes).GetPageN(1).GetAsDict(iTextSharp.text.pdf.PdfName.Resources).GetAsDict(iTextSharp.text.pdf.PdfName.Xobject);
+                Assert.Contains(xobjects.Keys.Select(key => (iTextSharp.text.pdf.PrStream)xobjects.GetAsStream(key)).Where(stream => iTextSharp.text.pdf.PdfName.Form.Equals(stream.GetAsName(iTextSharp.text.pdf.PdfName.Subtype))),
+                    stream => System.Text.Encoding.ASCII.GetString(iTextSharp.text.pdf.PdfReader.GetStreamBytes(stream)).Contains("(1)"));
             }
         }
 
@@ -120,6 +131,26 @@ namespace Tests
                 var error = client.Await("error");
                 Assert.Equal(22, (int)error["payLoad"]["errorNo"]);
                 Assert.Equal(9, (int)error["seq"]);
+                // Malformed requests, again and again, leave the service serving.
+                for (int i = 0; i < 5; i++)
+                {
+                    client.SendRaw("no json");
+                }
+                client.Send("no such request", new { }, 10);
+                Assert.True(ServiceHost.WaitFor(() => client.Received.Any(m => m.Contains("\"seq\":10"))));
+            }
+        }
+
+        [Fact]
+        public void RequestIsServedOnceTheOperatorsLoadAfterAFailedLoadAtTheStart()
+        {
+            using (var host = ServiceHost.Started(configure: h => AccessDriver.FailingQuery = typeof(Net2WebAttendance.DAOs.QueryGetAllOperatorIds)))
+            using (var client = new WebClient(host, 7))
+            {
+                Assert.NotNull(client.Await("people"));
+                AccessDriver.FailingQuery = null;
+                client.Send(T(380), new { UserId = 8, Present = true, Area = "office" }, 4);
+                Assert.Equal(0, (int)client.Await("error")["payLoad"]["errorNo"]);
             }
         }
 

@@ -88,6 +88,7 @@ namespace AlarmControl
                 AlarmLogger.Info(StringTable.Resource144());
 
                 // The task is created only once. Start while already running only logs a warning.
+                _DoRun = true;
                 this.BuildingConnectionTask = new Task(Run);
                 this.BuildingConnectionTask.Start();
             }
@@ -140,8 +141,6 @@ namespace AlarmControl
 
         private void InitializePolling()
         {
-            _DoRun = true;
-
             // The first reading sets the baseline that later reads are compared against.
             EventBridged = new ValueTracker(ReadAlarmInput());
 

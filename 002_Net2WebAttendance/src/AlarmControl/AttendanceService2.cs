@@ -689,7 +689,7 @@ namespace AlarmControl
             _driver.h(key);
         }
 
-        internal bool IsOnline(int id)
+        internal bool RemoveUser(int id)
         {
             return _driver.n(id);
         }

@@ -82,12 +82,14 @@ namespace AlarmControl
                     {
                         bool currentOutput = _driver.A(_entry.Label, outputIndex);
                         // A difference means the relay was changed elsewhere since our last write.
-                        // It is reported, and the relay is then set to the requested value anyway.
+                        // It is reported and taken as the relay's state, and the relay is then set to
+                        // the requested value anyway.
                         if (_output != currentOutput)
                         {
                             string msg = string.Format(StringTable.Resource137(), currentOutput, _output, _entry.ToString());
                             _logger.Warn(msg);
                             ErrorReporter.A(60, string.Format(StringTable.Resource138(), _entry.ToString()), msg);
+                            _output = currentOutput;
                         }
 
                         if (currentOutput && !Active)

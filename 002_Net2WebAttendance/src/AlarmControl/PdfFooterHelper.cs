@@ -70,7 +70,8 @@ namespace AlarmControl
 			totalPagesTemplate.SetFontAndSize(footerFont.BaseFont, footerFont.Size);
 			totalPagesTemplate.SetTextMatrix(0f, 0f);
 			PdfContentByte pdfContentByte = totalPagesTemplate;
-			int pageNumber = writer.PageNumber;
+			// At close the writer already counts the page after the last one.
+			int pageNumber = writer.PageNumber - 1;
 			pdfContentByte.ShowText(pageNumber.ToString());
 			totalPagesTemplate.EndText();
 		}

@@ -39,20 +39,14 @@ namespace App.Visitors
 				{
 					showTime = false;
 				}
-				// The person and state headers are skipped when blank, but their row values are
-				// still written, so a row can then have more fields than the header.
-				if (!string.IsNullOrWhiteSpace(reportData.header.columns.Person))
-				{
-					fields.Add(EscapeField(reportData.header.columns.Person));
-				}
+				// The person and state headers are written even when blank, since every row
+				// writes their values.
+				fields.Add(EscapeField(reportData.header.columns.Person));
 				if (showSubline)
 				{
 					fields.Add(EscapeField(reportData.header.columns.Subline));
 				}
-				if (!string.IsNullOrWhiteSpace(reportData.header.columns.State))
-				{
-					fields.Add(EscapeField(reportData.header.columns.State));
-				}
+				fields.Add(EscapeField(reportData.header.columns.State));
 				if (showTime)
 				{
 					fields.Add(EscapeField(reportData.header.columns.Time));

@@ -122,7 +122,7 @@ namespace App.Visitors
     /// <summary>
     /// the operator ids
     /// </summary>
-    private List<int> m_deviceIds;
+    private List<int> m_deviceIds = new List<int>();
 
     /// <summary>
     /// the department mapping
@@ -491,7 +491,7 @@ namespace App.Visitors
       {
         m_deviceIds = m_netXSXS.GetOperatorIds();
         // Adds the sentinel after loading the operator ids. If loading throws, the previous list
-        // is kept, which is null before the first successful load.
+        // is kept, which is empty before the first successful load.
         m_deviceIds.Add(NoDoorSentinel);
       }
       catch (Exception exception)
@@ -1694,9 +1694,9 @@ namespace App.Visitors
 
       foreach (var serialDevicePair in m_deviceRecords)
       {
-        // The second pass looks for the From area name on devices whose To side is a secure
+        // The second pass looks for the From area name on devices whose From side is a secure
         // controller.
-        if (serialDevicePair.Value.ToAreaControllerType == DeviceRecord.ControllerType.SecureController &&
+        if (serialDevicePair.Value.FromAreaControllerType == DeviceRecord.ControllerType.SecureController &&
             area.Equals(serialDevicePair.Value.FromAreaName))
         {
           var userPresenceLogData = new UserPresenceLogData();
@@ -3454,10 +3454,11 @@ namespace App.Visitors
       var operatorRoleId = request.B().OperatorRoleId;
       var webClientUserRights = m_webClients[clientId];
       ClientComparison(webClientUserRights, operatorRoleId);
-      var requestContainer =
-        JsonConvert.DeserializeObject<IntoAccessWebSocketClientHandling.DAOs.WebClientRequestContainer>(request.B().JsonData);
+      IntoAccessWebSocketClientHandling.DAOs.WebClientRequestContainer requestContainer = null;
       try
       {
+        requestContainer =
+          JsonConvert.DeserializeObject<IntoAccessWebSocketClientHandling.DAOs.WebClientRequestContainer>(request.B().JsonData);
         var errorRequired = false;
         var requestType = requestContainer.type;
         if (requestType == StringTable.Resource376())
@@ -3546,7 +3547,8 @@ namespace App.Visitors
       }
       catch (Exception exception)
       {
-        SendError(Net2WebAttendance.DAOs.WebSocketError.ServerError, clientId, requestContainer.seq, null);
+        // Malformed request data gives no container, and so no sequence number to answer with.
+        SendError(Net2WebAttendance.DAOs.WebSocketError.ServerError, clientId, requestContainer == null ? 0 : requestContainer.seq, null);
         log.ErrorFormat(StringTable.Resource392(), exception.Message);
       }
     }

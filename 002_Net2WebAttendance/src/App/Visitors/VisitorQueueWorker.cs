@@ -31,6 +31,7 @@ namespace App.Visitors
         {
             _net2DatabaseAccess = net2DatabaseAccess;
             _config = config;
+            _isRunning = true;
             _thread = new Thread(NotificationManager);
             _thread.Start();
         }
@@ -38,7 +39,6 @@ namespace App.Visitors
         private void NotificationManager()
         {
             Log.Debug(StringTable.Resource437());
-            _isRunning = true;
             while (_isRunning)
             {
                 List<VisitorEntry> notifications = _net2DatabaseAccess.GetInvalidVisitors();
@@ -47,11 +47,11 @@ namespace App.Visitors
                     Log.Debug(string.Format(StringTable.Resource438(), notifications.Count));
                     notifications.ForEach(SendMessage);
                 }
-                // Rechecked so a Stop that arrives during processing skips the wait instead of
-                // sleeping.
-                if (_isRunning)
+                // Rechecked under the lock, so a Stop that arrives during processing skips the wait
+                // instead of sleeping.
+                lock (_lockObject)
                 {
-                    lock (_lockObject)
+                    if (_isRunning)
                     {
                         // Waits up to 600000 ms (10 minutes) between polls, waking early when Stop
                         // pulses the lock.
@@ -68,7 +68,7 @@ namespace App.Visitors
         {
             _isRunning = false;
             // The pulse is lost if the thread is not yet waiting, which is why the loop also
-            // checks _isRunning before waiting.
+            // checks _isRunning under the lock before waiting.
             lock (_lockObject)
             {
                 Monitor.Pulse(_lockObject);
@@ -84,7 +84,7 @@ namespace App.Visitors
         /// <param name="notification">The notification</param>
         private void SendMessage(VisitorEntry notification)
         {
-            _net2DatabaseAccess.IsOnline(notification.A());
+            _net2DatabaseAccess.RemoveUser(notification.A());
             Log.Debug(string.Format(StringTable.Resource441(), notification.a(), notification.A()));
         }
     }

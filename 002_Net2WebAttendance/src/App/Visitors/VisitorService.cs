@@ -94,9 +94,8 @@ namespace App.Visitors
             if (_net2DatabaseAccess.IsUserVisitor(visitor.UserId))
             {
 
-                // Success depends only on this call's result, and the visitor record itself is not
-                // removed here.
-                if (_net2DatabaseAccess.IsOnline(visitor.UserId))
+                // Success depends only on whether the driver removed the visitor.
+                if (_net2DatabaseAccess.RemoveUser(visitor.UserId))
                 {
                     Log.Debug(string.Format(StringTable.Resource442(), visitor.UserId));
                     result = WebSocketError.Success;

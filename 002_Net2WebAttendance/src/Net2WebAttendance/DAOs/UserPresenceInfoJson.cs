@@ -148,7 +148,7 @@ namespace Net2WebAttendance.DAOs
             this.doorAddress = upi.doorAddress;
             this.isVisitor = upi.isVisitor;
             this.extraField = upi.extraField;
-            
+            this.presentSince = upi.presentSince;
 
             // An empty or null source list leaves markers null, so the field is left out of JSON.
             if (upi.markers != null && upi.markers.Count > 0)
