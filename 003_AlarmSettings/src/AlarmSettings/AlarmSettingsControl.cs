@@ -551,6 +551,11 @@ namespace AlarmSettings
         /// </summary>
         private void BuildUI()
         {
+            // The old building panels are disposed, not only removed.
+            while (panelInside.Controls.Count > 0)
+            {
+                panelInside.Controls[0].Dispose();
+            }
             panelInside.Controls.Clear();
             rAlarmSwitchingPro.Clear();
             panelInside.Height = 0;
@@ -1110,7 +1115,7 @@ namespace AlarmSettings
 
         /// <summary>
         /// While switching off is prohibited, card-only is cleared and disabled. Unchecking
-        /// prohibit enables card-only again.
+        /// prohibit enables card-only again, unless full control keeps it disabled.
         /// </summary>
         private void cbProhibitSwitchingOffTheAlarm_CheckedChanged(object sender, EventArgs e)
         {
@@ -1131,7 +1136,7 @@ namespace AlarmSettings
             }
             else
             {
-                LinkedCheckBox.Enabled = true;
+                LinkedCheckBox.Enabled = !HasFullControl;
             }
         }
 

@@ -375,13 +375,14 @@ namespace AlarmSettings
         {
             get
             {
-                // Both radio buttons share one group box, so unchecking this one does not check
-                // the other. Assigning false can leave neither selected.
+                // Both radio buttons share one group box, but unchecking this one does not check
+                // the other, so the setter checks it.
                 return showAsAbsentRadioButton.Checked;
             }
             set
             {
                 showAsAbsentRadioButton.Checked = value;
+                ignoreCompletelyRadioButton.Checked = !value;
             }
         }
 

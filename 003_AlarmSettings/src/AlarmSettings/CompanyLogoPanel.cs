@@ -114,6 +114,7 @@ namespace AlarmSettings
                     FlexibleMessageBox.Show(Lang.invalidImageFile, Lang.Error, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
+            openFileDialog.Dispose();
         }
 
         void ApplyLogoImage(Image c)
@@ -142,7 +143,10 @@ namespace AlarmSettings
             this.logoPictureBox.Top = num7;
             this.logoPictureBox.Width = num2;
             this.logoPictureBox.Height = num3;
+            // The image shown before is released, and with it the file it was read from.
+            Image previous = this.logoPictureBox.Image;
             this.logoPictureBox.Image = c;
+            previous?.Dispose();
             // The title starts 26 pixels after the logo's width and is sized so its right edge
             // stays at 26 + 468 = 494, whatever width the logo takes.
             this.titleTextBox.Left = num5 + num2;

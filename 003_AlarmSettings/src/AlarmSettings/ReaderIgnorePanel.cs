@@ -105,8 +105,9 @@ namespace AlarmSettings
             if (sender.GetType() == typeof(Label)) { row.checkBox.Checked = !row.checkBox.Checked; return; }
             if (sender.GetType() == typeof(CheckBox))
             {
-                // A ticked reader's name is greyed out to show it is ignored.
-                row.label.Enabled = !row.checkBox.Checked;
+                // A ticked reader's name is greyed out to show it is ignored; it stays enabled, so a
+                // click on it can untick the reader again.
+                row.label.ForeColor = row.checkBox.Checked ? SystemColors.GrayText : SystemColors.ControlText;
                 // Only bit 0x01 of the flag for the row's own direction changes, so the other side
                 // of a two-reader device keeps its state.
                 if (row.useToDirection)
