@@ -110,11 +110,12 @@ namespace Tests
                 string pdf = (string)client.Await(T(376))["payLoad"];
                 byte[] bytes = Convert.FromBase64String(pdf.Substring(T(375).Length));
                 // The page holds the table's row and the footer's page number.
-                string page = System.Text.Encoding.ASCII.GetString(new iTextSharp.text.pdf.PdfReader(bytes).GetPageContent(1));
+                var reader = new iTextSharp.text.pdf.PdfReader(bytes);
+                string page = System.Text.Encoding.ASCII.GetString(reader.GetPageContent(1));
                 Assert.Contains("(Ann Lee)", page);
                 Assert.Contains("(1" + T(5), page);
                 // The page total, drawn into a template after the last page, is one.
-                var xobjects = new iTextSharp.text.pdf.PdfReader(bytes).GetPageN(1).GetAsDict(iTextSharp.text.pdf.PdfName.Resources).GetAsDict(iTextSharp.text.pdf.PdfName.Xobject);
+                var xobjects = reader.GetPageN(1).GetAsDict(iTextSharp.text.pdf.PdfName.Resources).GetAsDict(iTextSharp.text.pdf.PdfName.Xobject);
                 Assert.Contains(xobjects.Keys.Select(key => (iTextSharp.text.pdf.PrStream)xobjects.GetAsStream(key)).Where(stream => iTextSharp.text.pdf.PdfName.Form.Equals(stream.GetAsName(iTextSharp.text.pdf.PdfName.Subtype))),
                     stream => System.Text.Encoding.ASCII.GetString(iTextSharp.text.pdf.PdfReader.GetStreamBytes(stream)).Contains("(1)"));
             }
